@@ -61,7 +61,7 @@ class Lng
                 // Drops the four characters of ".lng" and then the directory part, so
                 // "C:\Lang\English.lng" becomes "English".
                 s = fe.Substring(0, fe.Length - 4);
-                s = s.Substring(s.LastIndexOf('\\') + 1);
+                s = s.Substring(s.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                 kidi = mnuItem.DropDownItems.Add(s, null, onClick);
                 ((ToolStripMenuItem)kidi).Checked = (s == CurrentLanguage);
             }
@@ -85,7 +85,7 @@ class Lng
             foreach (string fe in fileEntries)
             {
                 s = fe.Substring(0, fe.Length - 4);
-                s = s.Substring(s.LastIndexOf('\\') + 1);
+                s = s.Substring(s.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                 cmbComboBox.Items.Add(s);
             }
         }
@@ -284,7 +284,7 @@ class Lng
     {
         int i;
         if (string.IsNullOrEmpty(sFileName)) { return ""; }
-        i = sFileName.LastIndexOf('\\');
+        i = sFileName.LastIndexOf(Path.DirectorySeparatorChar);
         // A name without a backslash yields "", so only full paths, as Directory.GetFiles returns,
         // can match the mask.
         if (i < 0) { return ""; }

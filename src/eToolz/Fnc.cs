@@ -13,6 +13,8 @@ namespace eToolz
 {
     public static class Fnc
     {
+        // the items of cmbWhoisEncoding, in their order
+        public enum EWhoisEncoding { ASCII, ANSI, UTF8, UTF7, UnicodeLittleEndian, UnicodeBigEndian }
 
         private static Heijden.DNS.Resolver priv_DnsResolver = new Heijden.DNS.Resolver();
         private static Hashtable priv_DnsCache = new Hashtable();
@@ -300,7 +302,7 @@ namespace eToolz
         {
             if (string.IsNullOrEmpty(sFileName)) return "";
             
-            Int32 pPos = sFileName.LastIndexOf('\\');
+            Int32 pPos = sFileName.LastIndexOf(Path.DirectorySeparatorChar);
             if (pPos < 0) return "";
 
             return Fnc.StrMid(sFileName, pPos + 1);
@@ -335,7 +337,7 @@ namespace eToolz
         {
             if (string.IsNullOrEmpty(sFileName)) return "";
 
-            Int32 pPos = sFileName.LastIndexOf('\\');
+            Int32 pPos = sFileName.LastIndexOf(Path.DirectorySeparatorChar);
             if (pPos < 0) return "";
 
             return Fnc.AddPathSlash(Fnc.StrLeft(sFileName, pPos));
@@ -353,7 +355,7 @@ namespace eToolz
         {
             if (string.IsNullOrEmpty(sFileName)) return "";
 
-            Int32 pPos = sFileName.LastIndexOf('\\');
+            Int32 pPos = sFileName.LastIndexOf(Path.DirectorySeparatorChar);
             if (pPos < 0) return "";
 
             return Fnc.StrLeft(sFileName, pPos);
@@ -612,7 +614,7 @@ namespace eToolz
         public static String AddPathSlash(String sPath)
         {
             if (string.IsNullOrEmpty(sPath)) return "";
-            if (Fnc.StrRight(sPath, 1) != "\\") return sPath + "\\";
+            if (Fnc.StrRight(sPath, 1) != Path.DirectorySeparatorChar.ToString()) return sPath + Path.DirectorySeparatorChar;
             return sPath;
         }
 
@@ -621,7 +623,7 @@ namespace eToolz
         public static String RemovePathSlash(String sPath)
         {
             if (string.IsNullOrEmpty(sPath)) return "";
-            if (Fnc.StrRight(sPath, 1) == "\\") return Fnc.StrLeft(sPath, sPath.Length - 1);
+            if (Fnc.StrRight(sPath, 1) == Path.DirectorySeparatorChar.ToString()) return Fnc.StrLeft(sPath, sPath.Length - 1);
             return sPath;
         }
 

@@ -353,7 +353,7 @@ namespace eToolz {
 																Settings.WebRequests.ProxyBypassOnLocal,
 																Settings.WebRequests.ProxyUsername,
 																Settings.WebRequests.ProxyPasswort);
-			if (hgrResult.Status == HttpGetAsync.HttpGetResultStatus.OK) {
+			if (hgrResult.Status == HttpGetAsync.HttpGetResultStatus.Success) {
 				if (objExternalHostInfo.IPAddress.RegEx != "") {
 					Regex reg1 = new Regex(objExternalHostInfo.IPAddress.RegEx, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Singleline);
 					Match m1 = reg1.Match(hgrResult.Content);

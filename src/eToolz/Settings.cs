@@ -12,6 +12,8 @@ namespace eToolz
   {
     // command line arguments
     public static string[] CmdLineArgs = new string[] { };
+    // licence text shown on formInfo's registration tab; nothing loads one
+    public static string LicData = "";
     public static EInitializeResult Initialize()
     {
       XmlAppSettings MyXmlAppSettings = new XmlAppSettings();
@@ -23,12 +25,12 @@ namespace eToolz
         FileVersionInfo MyFileVersionInfo = FileVersionInfo.GetVersionInfo(Config.AppExeFile);
 
         // check for .exe debug mode (runs in project dir and not in bin dir)
-        if (File.Exists(Directory.GetCurrentDirectory() + "\\" + Fnc.GetFileName(Config.AppExeFile)))
-          Config.AppPath = Directory.GetCurrentDirectory() + "\\";
+        if (File.Exists(Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar + Fnc.GetFileName(Config.AppExeFile)))
+          Config.AppPath = Directory.GetCurrentDirectory() + Path.DirectorySeparatorChar;
         else
-          Config.AppPath = MyFileInfo.DirectoryName + "\\";
+          Config.AppPath = MyFileInfo.DirectoryName + Path.DirectorySeparatorChar;
 
-        Config.DataPath = Config.AppPath + "Data\\";
+        Config.DataPath = Config.AppPath + "Data" + Path.DirectorySeparatorChar;
 
         // application version
         Config.AppVersion = MyFileVersionInfo.ProductVersion;
@@ -37,12 +39,12 @@ namespace eToolz
         Config.DebugMode = Fnc.OptionExists(CmdLineArgs, "DEBUG");
 
         // language
-        Lng.LanguagePath = Config.AppPath + "Languages\\";
+        Lng.LanguagePath = Config.AppPath + "Languages" + Path.DirectorySeparatorChar;
 
         // read configuration file, if not existing create one
         if (!File.Exists(Config.AppPath + "eToolz.cfg"))
         {
-          Config.UserDataPath = Fnc.AddPathSlash(Fnc.ExpandEnvVars(@"%APPDATA%\eToolz\"));
+          Config.UserDataPath = Fnc.AddPathSlash(Fnc.ExpandEnvVars(@"%APPDATA%\eToolz\".Replace('\\', Path.DirectorySeparatorChar)));
           formConfig MyformConfig = new formConfig();
           if (MyformConfig.ShowDialog() != DialogResult.OK)
           {
@@ -59,7 +61,7 @@ namespace eToolz
         }
 
         // Locations
-        Config.UserDataPath = Fnc.AddPathSlash(Fnc.ExpandEnvVars(MyXmlAppSettings.GetValueString("Locations.UserDataPath", @"%APPDATA%\eToolz\")));
+        Config.UserDataPath = Fnc.AddPathSlash(Fnc.ExpandEnvVars(MyXmlAppSettings.GetValueString("Locations.UserDataPath", @"%APPDATA%\eToolz\".Replace('\\', Path.DirectorySeparatorChar))));
 
         // create user data path if not exist
         try { Directory.CreateDirectory(Config.UserDataPath); }

@@ -66,7 +66,7 @@ namespace eToolz
             priv_WhoisInfoList.Clear();
             LineReader FPr = new LineReader();
             LineReader.FileProcessorResult FRes = FPr.FileProcessor(sFileName, Encoding.UTF8, true, WhoisInformationLineProcessor);
-            if (FRes.ErrorCode == LineReader.FileProcessorErrors.None)
+            if (FRes.ErrorCode == LineReader.FileProcessorErrorCode.NoError)
             {
                 return 0;
             }

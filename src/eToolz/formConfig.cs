@@ -288,7 +288,7 @@ namespace eToolz
             // the expanded %APPDATA%\eToolz\ selects the app-data option. Any other value selects
             // the custom option and puts the path in the text box.
             if( Settings.Config.UserDataPath == Settings.Config.AppPath ) rbUserDataProgram.Checked = true;
-            else if( Settings.Config.UserDataPath == System.Environment.ExpandEnvironmentVariables("%APPDATA%\\eToolz\\") ) rbUserDataAppData.Checked = true;
+            else if( Settings.Config.UserDataPath == System.Environment.ExpandEnvironmentVariables("%APPDATA%\\eToolz\\".Replace('\\', System.IO.Path.DirectorySeparatorChar)) ) rbUserDataAppData.Checked = true;
             else
             {
                 rbUserDataUserDef.Checked = true;
@@ -328,10 +328,10 @@ namespace eToolz
 			{
 				Settings.Config.UserDataPath = txtUserDataUserDef.Text.Trim();
                 // An empty custom path falls back to the same app-data folder as the first option.
-                if (Settings.Config.UserDataPath == "") Settings.Config.UserDataPath = "%APPDATA%\\eToolz\\";
+                if (Settings.Config.UserDataPath == "") Settings.Config.UserDataPath = "%APPDATA%\\eToolz\\".Replace('\\', System.IO.Path.DirectorySeparatorChar);
 			}
 			else if( rbUserDataProgram.Checked ) Settings.Config.UserDataPath = Settings.Config.AppPath;
-			else Settings.Config.UserDataPath = "%APPDATA%\\eToolz\\";
+			else Settings.Config.UserDataPath = "%APPDATA%\\eToolz\\".Replace('\\', System.IO.Path.DirectorySeparatorChar);
             // The stored value is what Fnc.UseAppEnvVars returns; the folder is created from the
             // Fnc.ExpandEnvVars form of it.
             Settings.Config.UserDataPath = Fnc.UseAppEnvVars(Settings.Config.UserDataPath, false);

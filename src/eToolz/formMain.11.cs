@@ -10,7 +10,6 @@ using System.Security.Cryptography;
 
 using Heijden.DNS;
 
-using Zlib;
 
 
 namespace eToolz

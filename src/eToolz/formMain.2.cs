@@ -394,7 +394,6 @@ namespace eToolz
             //tabDns
             //
             this.tabDns.Controls.Add(this.pnlDns);
-            this.tabDns.ImageKey = "(Keine)";
             this.tabDns.Location = new System.Drawing.Point(4, 22);
             this.tabDns.Name = "tabDns";
             this.tabDns.Padding = new System.Windows.Forms.Padding(3);
@@ -831,7 +830,6 @@ namespace eToolz
             //tabPing
             //
             this.tabPing.Controls.Add(this.pnlPing);
-            this.tabPing.ImageKey = "(Keine)";
             this.tabPing.Location = new System.Drawing.Point(4, 22);
             this.tabPing.Name = "tabPing";
             this.tabPing.Padding = new System.Windows.Forms.Padding(3);
@@ -1496,7 +1494,6 @@ namespace eToolz
             //tabTrace
             //
             this.tabTrace.Controls.Add(this.pnlTrace);
-            this.tabTrace.ImageKey = "(Keine)";
             this.tabTrace.Location = new System.Drawing.Point(4, 22);
             this.tabTrace.Name = "tabTrace";
             this.tabTrace.Padding = new System.Windows.Forms.Padding(3);
@@ -1674,7 +1671,6 @@ namespace eToolz
             //tabWhois
             //
             this.tabWhois.Controls.Add(this.pnlWhois);
-            this.tabWhois.ImageKey = "(Keine)";
             this.tabWhois.Location = new System.Drawing.Point(4, 22);
             this.tabWhois.Name = "tabWhois";
             this.tabWhois.Padding = new System.Windows.Forms.Padding(3);
@@ -1888,7 +1884,6 @@ namespace eToolz
             //tabMailCheck
             //
             this.tabMailCheck.Controls.Add(this.pnlMailCheck);
-            this.tabMailCheck.ImageKey = "(Keine)";
             this.tabMailCheck.Location = new System.Drawing.Point(4, 22);
             this.tabMailCheck.Name = "tabMailCheck";
             this.tabMailCheck.Padding = new System.Windows.Forms.Padding(3);
@@ -2163,7 +2158,6 @@ namespace eToolz
             //tabHttpHead
             //
             this.tabHttpHead.Controls.Add(this.pnlHttpHead);
-            this.tabHttpHead.ImageKey = "(Keine)";
             this.tabHttpHead.Location = new System.Drawing.Point(4, 22);
             this.tabHttpHead.Name = "tabHttpHead";
             this.tabHttpHead.Padding = new System.Windows.Forms.Padding(3);
@@ -2312,7 +2306,6 @@ namespace eToolz
             //tabTime
             //
             this.tabTime.Controls.Add(this.pnlTime);
-            this.tabTime.ImageKey = "(Keine)";
             this.tabTime.Location = new System.Drawing.Point(4, 22);
             this.tabTime.Name = "tabTime";
             this.tabTime.Padding = new System.Windows.Forms.Padding(3);
@@ -2642,7 +2635,6 @@ namespace eToolz
             //tabLocal
             //
             this.tabLocal.Controls.Add(this.pnlLocal);
-            this.tabLocal.ImageKey = "(Keine)";
             this.tabLocal.Location = new System.Drawing.Point(4, 22);
             this.tabLocal.Name = "tabLocal";
             this.tabLocal.Padding = new System.Windows.Forms.Padding(3);

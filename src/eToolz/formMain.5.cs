@@ -33,7 +33,7 @@ namespace eToolz
 
                 // Host-Information abfragen
                 CHostInfo hiHostInfo = PrintHostInformation(sDns, chkDnsVerify.Checked, chkDnsDirect.Checked,
-                                                            EHostInfoRequest.URI, rtfDns);
+                                                            EHostInfoRequest.Domainname | EHostInfoRequest.TopLevelDomain | EHostInfoRequest.IPInformation | EHostInfoRequest.IPInformationRIR, rtfDns);
                 if (hiHostInfo == null) return;
 
                 string sHost;

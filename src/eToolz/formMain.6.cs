@@ -315,7 +315,7 @@ namespace eToolz
 					udtHostInfo = this.PrintHostInformation(
 						strQuery, 
 						chkWhoisVerify.Checked, 
-						(EHostInfoRequest.DomainInfo | EHostInfoRequest.DomainRegistrar | EHostInfoRequest.IPInfo | EHostInfoRequest.IPRange), 
+						(EHostInfoRequest.Domainname | EHostInfoRequest.TopLevelDomain | EHostInfoRequest.IPInformation | EHostInfoRequest.IPInformationRIR), 
 						this.rtfWhois);
 					
 					if(udtHostInfo == null)

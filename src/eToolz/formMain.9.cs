@@ -91,7 +91,7 @@ namespace eToolz
 
                     //server might respond with an error (ie. 404) but still contain useful header information so don't
                     //check for exceptions here. just make sure the response wasn't empty:
-                    if (_getResult.Status != HttpGetAsync.HttpGetResultStatus.OK &&
+                    if (_getResult.Status != HttpGetAsync.HttpGetResultStatus.Success &&
                         _getResult.Status != HttpGetAsync.HttpGetResultStatus.NoContent)
                     {
                         // analyze exception

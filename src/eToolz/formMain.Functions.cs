@@ -63,7 +63,7 @@ namespace eToolz
             }
             finally
             {
-                EndProcess(btnTimeStart);
+                EndProcess(btnTimeStart, null);
             }
         }
 
@@ -139,7 +139,7 @@ namespace eToolz
                 {
                     sQueryTemplate = sQuery;
                 }
-                if (wqtQueryType == EWhoisQueryType.Query)
+                if (wqtQueryType == EWhoisQueryType.Direct)
                 {
                     sWhoisEncoding = "";
                 }
