@@ -78,7 +78,7 @@ namespace eToolz
 
             for (Int32 iIndex = 0; iIndex < Args.Length; iIndex++)
             {
-                if (Args[iIndex].Length < sOption.Length + 1)
+                if (Args[iIndex].Length < sOption.Length)
                     continue;
 
                 String sTemp = Args[iIndex];

@@ -35,7 +35,9 @@ namespace Heijden.DNS
 			{
 				IPAddress ip;
 				int colon = value.LastIndexOf(':');
-				if (IPAddress.TryParse(value, out ip))
+				if (value == "")
+					DnsServers = new IPEndPoint[0];
+				else if (IPAddress.TryParse(value, out ip))
 					DnsServers = new IPEndPoint[] { new IPEndPoint(ip, 53) };
 				else
 					DnsServers = new IPEndPoint[] { new IPEndPoint(IPAddress.Parse(value.Substring(0, colon).Trim('[', ']')), int.Parse(value.Substring(colon + 1))) };
