@@ -29,7 +29,7 @@ namespace eToolz
 				return;
 
 			string strTmp;
-			strTmp = lvMultiPing.SelectedItems[0].SubItems[2].Text;
+			strTmp = lvMultiPing.SelectedItems[0].SubItems[3].Text;
 			if(strTmp != "")
 				Clipboard.SetText(strTmp, TextDataFormat.Text);
 		}
