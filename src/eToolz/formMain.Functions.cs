@@ -37,6 +37,7 @@ namespace eToolz
                     if ((bUpdateSystemTime == true) && (bSuccess == false))
                     {
                         lblTimeServerLocal.Text = Lng.Str("Main.lblTimeServerLocal.SysTimeNotSet", "Die Systemzeit konnte nicht gesetzt werden.");
+                        return;
                     }
                 }
                 catch
