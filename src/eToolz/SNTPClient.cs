@@ -1,8 +1,8 @@
 /*
  * Simple Network Time Protocol client (RFC 4330): sends one client request over UDP port 123,
  * keeps the 48-byte answer and reads its timestamps as local times. Connect throws when the server
- * can't be reached; when asked, it sets the system clock through the Windows API and returns
- * false where that fails.
+ * can't be reached; when asked, it sets the system clock from a valid answer through the Windows
+ * API and returns false where that fails.
  */
 using System;
 using System.Net.Sockets;
@@ -64,7 +64,7 @@ namespace eToolz
                 if (abAnswer.Length < NTPDataLength)
                     NTPData[0] = 0; // mode 0: too short to be valid
             }
-            if (!bUpdateSystemTime)
+            if (!bUpdateSystemTime || !IsResponseValid())
                 return true;
             try
             {
