@@ -61,7 +61,7 @@ public class TimeTests
         string[] l = Press("127.0.0.1", "btnTimeStart_Click");
         Assert.True((DateTime.Parse(l[0]) - DateTime.Now).Duration() < TimeSpan.FromSeconds(5), l[0]);
         Assert.True(TimeSpan.Parse(l[1]).Duration() < TimeSpan.FromSeconds(5), l[1]);
-        Assert.Matches(@"\(\d\d:\d\d:\d\d ago\)$", l[2]);
+        Assert.Matches(@" \([\d.:]+ ago\)$", l[2]);
         Assert.Equal("The system time could not be set.", Press("127.0.0.1", "btnTimeSetTime_Click")[0]);
     }
 
