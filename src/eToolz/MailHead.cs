@@ -68,6 +68,7 @@ namespace eToolz {
       if (string.IsNullOrEmpty(sRawMessage)) {
         return false;
       }
+      sRawMessage = sRawMessage.Replace("\r\n", "\n").Replace("\n", "\r\n");
 
       string sRawHeader;
       string sRawBody;
@@ -210,6 +211,7 @@ namespace eToolz {
                 sLine = " " + sLine.Remove(0, end + 1) + " ";
               }
             }
+            sLine = " " + sLine;
 
             int pos = sLine.IndexOf(" for ", StringComparison.InvariantCultureIgnoreCase);
             if (pos > -1) {
@@ -522,8 +524,7 @@ namespace eToolz {
 
         string sDecoded;
         if (sType == "Q") {
-          sDecoded = Fnc.DecodeQP(sCoded, sEncoding);
-          sDecoded = sDecoded.Replace('_', ' ');
+          sDecoded = Fnc.DecodeQP(sCoded.Replace('_', ' '), sEncoding);
         } else if (sType == "B") {
           sDecoded = Fnc.DecodeBase64(sCoded, sEncoding);
         } else {
