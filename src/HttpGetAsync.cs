@@ -113,15 +113,17 @@ class HttpGetAsync
                 // HTTP error statuses such as 404 raise a WebException; it is kept in Result so
                 // callers can inspect its response.
                 hwresp = (HttpWebResponse)hwr.GetResponse();
-                // The response is stored in Result and not closed here.
+                // The response is stored in Result; its stream is closed after reading.
                 Result.Response = hwresp;
                 sr = new StreamReader(hwresp.GetResponseStream());
                 // The body is trimmed, so a body of only whitespace counts as NoContent.
                 sContent = sr.ReadToEnd().Trim();
+                sr.Close();
             }
             catch (WebException ex)
             {
                 Result.WebException = ex;
+                Result.Response = (HttpWebResponse)ex.Response;
                 Result.Status = HttpGetResultStatus.ConnectionError;
                 return;
             }

@@ -91,8 +91,7 @@ namespace eToolz
 
                     //server might respond with an error (ie. 404) but still contain useful header information so don't
                     //check for exceptions here. just make sure the response wasn't empty:
-                    if (_getResult.Status != HttpGetAsync.HttpGetResultStatus.Success &&
-                        _getResult.Status != HttpGetAsync.HttpGetResultStatus.NoContent)
+                    if (_getResult.Response == null)
                     {
                         // analyze exception
                         if (_getResult.WebException != null)

@@ -1,0 +1,93 @@
+using System.Linq;
+using System.Net.NetworkInformation;
+using System.Windows.Forms;
+using eToolz;
+using Xunit;
+
+[Collection("App")]
+public class HttpLocalTests
+{
+    private readonly App app;
+    public HttpLocalTests(App app) { this.app = app; }
+
+    // four GETs in a row to the same host: without closing the responses Mono's connections to
+    // that host run out and the fourth one stalls until the timeout
+    [Theory]
+    [InlineData("http://www.example.test:8080/", "GET", false, false, "Status code:     200 (OK)\n", "X-Powered-By:   Python/")]
+    [InlineData("127.0.0.1:8080/page", "GET", true, false, "Requested URL:\n  http://www.example.test:8080/page\n", "Page:\n<html>")]
+    [InlineData("http://127.0.0.1:8080/redirect", "GET", false, true, "Response URL:    http://www.example.test:8080/page\n", "200 (OK)")]
+    [InlineData("http://127.0.0.1:8080/redirect", "HEAD", false, false, "302 (Found)", "Location:       http://www.example.test:8080/page\n")]
+    [InlineData("http://127.0.0.1:8080/missing", "GET", false, false, "404 (Not Found)", "Content-Type:   text/html")]
+    public void HttpHeadPrintsStatusAndHeaders(string url, string command, bool page, bool redirect, string expected1, string expected2)
+    {
+        app.Run(() => app.Call("tsbToolItem_Click", app.Get<ToolStripButton>("tsbHttpHead"), null));
+        app.Run(() => app.Get<ComboBox>("cmbHttpHeadCommand").Text = command);
+        string r = app.Tool(url, "cmbHttpHeadQuery", "btnHttpHeadStart_Click", "rtfHttpHead",
+            (page ? "" : "-") + "chkHttpHeadFullPage", (redirect ? "" : "-") + "chkHttpHeadRedirect").Replace("\r", "");
+        Assert.Contains(expected1, r);
+        Assert.Contains(expected2, r);
+        Assert.Equal(page, r.Contains("Page:"));
+
+        // an empty field only takes the focus
+        Assert.Equal(r, app.Tool(" ", "cmbHttpHeadQuery", "btnHttpHeadStart_Click", "rtfHttpHead").Replace("\r", ""));
+        Assert.True(app.Run(() => app.Get<ComboBox>("cmbHttpHeadQuery").Focused));
+    }
+
+    [Fact]
+    public void LocalReportRunsToTheEnd()
+    {
+        string server = Settings.Local.ExtHostInfoServer;
+        try
+        {
+            Settings.Local.ExtHostInfoServer = "Local";
+            HlpMain.pub_ExternalIPAddress = HlpMain.pub_ExternalHostname = "";
+            // "resolve" stays off: it would ask the system's DNS server, off this machine, for names
+            string r = app.Run(() =>
+            {
+                foreach (string c in new[] { "chkLocalExternal", "chkLocalAdapterInfo", "chkLocalIPv4Stat" })
+                    app.Get<CheckBox>(c).Checked = true;
+                app.Get<CheckBox>("chkLocalResolve").Checked = false;
+                app.Call("btnLocalStart_Click", app.Form, System.EventArgs.Empty);
+                return app.Get<RichTextBox>("rtfLocal").Text.Replace("\r", "");
+            });
+            Assert.Contains("External host information:\n  IP address: 127.0.0.1\n  Hostname:   " + HlpMain.pub_ExternalHostname + "\n", r);
+            Assert.NotEqual("", HlpMain.pub_ExternalHostname);
+            Assert.Contains("DNS servers:\n   1. DNS server: 127.0.0.1:5300\n", r);
+            string last = NetworkInterface.GetAllNetworkInterfaces().Last().Name;
+            Assert.Contains("Non-unicast packets:", r.Substring(r.LastIndexOf("\"" + last + "\":")));
+        }
+        finally
+        {
+            Settings.Local.ExtHostInfoServer = server;
+            HlpMain.pub_ExternalIPAddress = HlpMain.pub_ExternalHostname = "";
+        }
+    }
+
+    [Theory]
+    [InlineData("/ip", "127\\.0\\.0\\.1", 0, "", 0, "127.0.0.1", "www.example.test")]
+    [InlineData("/ip", "(Address): ([0-9.]+)", 9, "(Host): ([^\\s<]+)", 0, "127.0.0.1", "Host")]
+    [InlineData("/ip", "(Address)", 1, "Address: ([0-9.]+)", 1, "", "")]
+    [InlineData("/missing", "(.*)", 1, "(.*)", 1, "", "")]
+    public void ExternalHostInfoRegexRules(string path, string ipRegex, int ipSub, string hostRegex, int hostSub, string ip, string host)
+    {
+        var item = new HlpMain.CExternalHostInfo { Title = "Rules", URL = "http://127.0.0.1:8080" + path };
+        item.IPAddress.RegEx = ipRegex;
+        item.IPAddress.SubPattern = ipSub;
+        item.Hostname.RegEx = hostRegex;
+        item.Hostname.SubPattern = hostSub;
+        string server = Settings.Local.ExtHostInfoServer;
+        HlpMain.ExternalHostInfoList.Add(item);
+        try
+        {
+            Settings.Local.ExtHostInfoServer = "Rules";
+            Assert.True(app.Run(() => HlpMain.RetrieveExternalHostInfo(true)));
+            Assert.Equal(new[] { ip, host }, new[] { HlpMain.pub_ExternalIPAddress, HlpMain.pub_ExternalHostname });
+        }
+        finally
+        {
+            Settings.Local.ExtHostInfoServer = server;
+            HlpMain.ExternalHostInfoList.Remove(item);
+            HlpMain.pub_ExternalIPAddress = HlpMain.pub_ExternalHostname = "";
+        }
+    }
+}
