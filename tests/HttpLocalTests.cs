@@ -33,13 +33,17 @@ public class HttpLocalTests
         Assert.True(app.Run(() => app.Get<ComboBox>("cmbHttpHeadQuery").Focused));
     }
 
-    [Fact]
-    public void LocalReportRunsToTheEnd()
+    // without an external host info server set (as on a first run) and with "Local"
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void LocalReportRunsToTheEnd(bool withServer)
     {
         string server = Settings.Local.ExtHostInfoServer;
         try
         {
-            Settings.Local.ExtHostInfoServer = "Local";
+            if (withServer)
+                Settings.Local.ExtHostInfoServer = "Local";
             HlpMain.pub_ExternalIPAddress = HlpMain.pub_ExternalHostname = "";
             // "resolve" stays off: it would ask the system's DNS server, off this machine, for names
             string r = app.Run(() =>
@@ -50,8 +54,8 @@ public class HttpLocalTests
                 app.Call("btnLocalStart_Click", app.Form, System.EventArgs.Empty);
                 return app.Get<RichTextBox>("rtfLocal").Text.Replace("\r", "");
             });
-            Assert.Contains("External host information:\n  IP address: 127.0.0.1\n  Hostname:   " + HlpMain.pub_ExternalHostname + "\n", r);
-            Assert.NotEqual("", HlpMain.pub_ExternalHostname);
+            Assert.Contains("External host information:\n  IP address: " + (withServer ? "127.0.0.1" : "(not available)") + "\n", r);
+            Assert.Equal(withServer, HlpMain.pub_ExternalHostname != "" && r.Contains("  Hostname:   " + HlpMain.pub_ExternalHostname + "\n"));
             Assert.Contains("DNS servers:\n   1. DNS server: 127.0.0.1:5300\n", r);
             string last = NetworkInterface.GetAllNetworkInterfaces().Last().Name;
             Assert.Contains("Non-unicast packets:", r.Substring(r.LastIndexOf("\"" + last + "\":")));

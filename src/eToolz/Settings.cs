@@ -301,7 +301,7 @@ namespace eToolz
         Local.IPv4Stat = MyXmlAppSettings.GetValueBool("Local.IPv4Stat", false);
         Local.Timeout = MyXmlAppSettings.GetValueInt("Local.Timeout", 5000);
         Local.UseProxy = MyXmlAppSettings.GetValueBool("Local.UseProxy", false);
-        Local.ExtHostInfoServer = MyXmlAppSettings.GetValueString("Local.ExtHostInfoServer");
+        Local.ExtHostInfoServer = MyXmlAppSettings.GetValueString("Local.ExtHostInfoServer", "");
         // End Local
         ///////////////////////////////////////////////////
 
