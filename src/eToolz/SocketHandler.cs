@@ -78,7 +78,7 @@ namespace eToolz
                     return false;
                 }
 
-                return true;
+                return priv_Socket.Connected;
             }
             catch
             {

@@ -205,7 +205,7 @@ namespace eToolz
                     else
                     {
                         HlpMain.PrintRTFLine(rtfMailCheck, ConnectResp, Color.Black);
-                        respNumber = Convert.ToInt32(ConnectResp[0].ToString());
+                        int.TryParse(ConnectResp[0].ToString(), out respNumber);
                         if (respNumber != 2)
                         {
                             ConnectError = true;
