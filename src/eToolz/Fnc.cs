@@ -78,7 +78,7 @@ namespace eToolz
 
             for (Int32 iIndex = 0; iIndex < Args.Length; iIndex++)
             {
-                if (Args[iIndex].Length < sOption.Length + 1)
+                if (Args[iIndex].Length < sOption.Length)
                     continue;
 
                 String sTemp = Args[iIndex];
@@ -1301,20 +1301,15 @@ namespace eToolz
 
 
 
-        [DllImport("user32.dll")]
-        static extern IntPtr GetFocus();
-
         /// <summary>
         /// Get focused control
         /// </summary>
         public static Control GetFocusedControl()
         {
-            IntPtr ptrControlWithFocus = GetFocus();
+            Control rActiveControl = null;
 
-            Control rActiveControl = Control.FromHandle(ptrControlWithFocus);
-
-            if (rActiveControl == null)
-                rActiveControl = Control.FromChildHandle(ptrControlWithFocus);
+            foreach (Form fForm in Application.OpenForms)
+                if (fForm.ContainsFocus) rActiveControl = fForm.ActiveControl;
 
             return rActiveControl;
         }
