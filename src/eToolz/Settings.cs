@@ -282,7 +282,7 @@ namespace eToolz
           Time.TimeServers.Add("ntp1.fau.de");
           Time.TimeServers.Add("time.windows.com");
         }
-        Time.Server = MyXmlAppSettings.GetValueString("Time.Server");
+        Time.Server = MyXmlAppSettings.GetValueString("Time.Server", "");
         Time.Timeout = MyXmlAppSettings.GetValueInt("Time.Timeout", 3000);
         // End Time
         ///////////////////////////////////////////////////
