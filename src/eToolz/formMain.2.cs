@@ -2112,6 +2112,7 @@ namespace eToolz
             this.txtMailHeadQuery.AcceptsReturn = true;
             this.txtMailHeadQuery.AllowDrop = true;
             this.txtMailHeadQuery.ContextMenuStrip = this.pmnuInput;
+            this.txtMailHeadQuery.ContextMenu = null; // Mono gives a TextBox a menu of its own, which would hide the ContextMenuStrip
             this.txtMailHeadQuery.HideSelection = false;
             this.txtMailHeadQuery.Location = new System.Drawing.Point(9, 27);
             this.txtMailHeadQuery.Multiline = true;
