@@ -1,0 +1,147 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using eToolz;
+using Xunit;
+
+[Collection("App")]
+public class MenuTests
+{
+    private readonly App app;
+    public MenuTests(App app) { this.app = app; }
+
+    // on the UI thread: runs start, which shows a modal dialog or box; act gets it from a timer.
+    // Any other box that comes up, or the dialog still open after act, is closed and fails the test.
+    internal static void WithDialog(App app, Action start, Action<Form> act)
+    {
+        Exception error = null;
+        Form acted = null;
+        bool done = false;
+        app.Run(() =>
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(o => o.Modal && o.Visible);
+                if (f == null || (f == acted && !done)) return;
+                if (acted != null)
+                {
+                    error = error ?? new Exception("left open: " + f.GetType().Name + " " + f.Text);
+                    f.Close();
+                    return;
+                }
+                acted = f;
+                try { act(f); } catch (Exception e) { error = e; f.Close(); }
+                done = true;
+            };
+            timer.Start();
+            start();
+            timer.Dispose();
+        });
+        if (error != null) throw error;
+        Assert.True(acted != null, "no dialog came up");
+    }
+
+    private void WithDialog(Action start, Action<Form> act) { WithDialog(app, start, act); }
+
+    private static IEnumerable<Control> All(Control c)
+    {
+        return c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All(k)));
+    }
+
+    private void ShowTool(string button)
+    {
+        app.Call("tsbToolItem_Click", app.Get<ToolStripButton>(button), null);
+    }
+
+    private void Language(string name)
+    {
+        WithDialog(() => app.Get<ToolStripMenuItem>("mnuLanguage").DropDownItems.Cast<ToolStripItem>()
+            .First(i => i.Text == name).PerformClick(), f => f.Close());
+    }
+
+    [Fact]
+    public void LanguageMenuRelabelsTheWindowAtOnce()
+    {
+        try
+        {
+            Language("Deutsch (intern)");
+            Assert.Equal("&Datei", app.Run(() => app.Get<ToolStripMenuItem>("mnuFile").Text));
+            Assert.Equal("Listen", app.Run(() => app.Get<ToolStripButton>("tsbListInfo").Text));
+            Assert.Equal("Deutsch (intern)", Settings.General.Language);
+        }
+        finally { Language("English"); }
+        Assert.Equal("&File", app.Run(() => app.Get<ToolStripMenuItem>("mnuFile").Text));
+        Assert.Equal("English", Settings.General.Language);
+    }
+
+    [Fact]
+    public void AboutBoxShowsNameVersionAndCopyright()
+    {
+        WithDialog(() => app.Call("mnuHelpAbout_Click", app.Form, EventArgs.Empty), f =>
+        {
+            var texts = All(f).OfType<Label>().Select(l => l.Text).ToList();
+            Assert.Contains("eToolz", texts);
+            Assert.Contains("Version 1", texts);
+            Assert.Contains(texts, t => t.StartsWith("Copyright"));
+            f.Close();
+        });
+    }
+
+    [Fact]
+    public void UseSelectionHandsTheSelectedTextToATool()
+    {
+        app.Run(() =>
+        {
+            ShowTool("tsbDNS");
+            var rtf = app.Get<RichTextBox>("rtfDns");
+            rtf.Text = "Hostname: www.example.test";
+            rtf.Focus();
+            rtf.Select(10, 16);
+            app.Call("pmnuRtfUseSelItem_Click", app.Get<ToolStripMenuItem>("pmnuRtfUseSelMailCheck"), EventArgs.Empty);
+            Assert.Equal("DNS", app.Call("GetCurrentToolTagText"));
+            app.Call("pmnuRtfUseSelItem_Click", app.Get<ToolStripMenuItem>("pmnuRtfUseSelWhois"), EventArgs.Empty);
+            Assert.Equal("WHOIS", app.Call("GetCurrentToolTagText"));
+            Assert.Equal("www.example.test", app.Get<ComboBox>("cmbWhoisQuery").Text);
+
+            var cmb = app.Get<ComboBox>("cmbWhoisQuery");
+            cmb.Focus();
+            cmb.SelectAll();
+            app.Call("pmnuInputUseSelItem_Click", app.Get<ToolStripMenuItem>("pmnuInputUseSelPing"), EventArgs.Empty);
+            Assert.Equal("PING", app.Call("GetCurrentToolTagText"));
+            Assert.Equal("www.example.test", app.Get<ComboBox>("cmbPingQuery").Text);
+        });
+    }
+
+    [Fact]
+    public void SaveAsWritesRtfOrPlainTextByTheChosenFilter()
+    {
+        string dir = Path.Combine(app.UserData, "save") + Path.DirectorySeparatorChar;
+        Directory.CreateDirectory(dir);
+        try
+        {
+            foreach (int filter in new[] { 0, 1 })
+            {
+                app.Run(() =>
+                {
+                    ShowTool("tsbDNS");
+                    app.Get<RichTextBox>("rtfDns").Text = "Hostname: www.example.test";
+                    app.Get<RichTextBox>("rtfDns").Focus();
+                    app.Get<SaveFileDialog>("dlgSave").InitialDirectory = dir;
+                });
+                WithDialog(() => app.Call("pmnuRtfSaveAs_Click", app.Get<ToolStripMenuItem>("pmnuRtfSaveAs"), EventArgs.Empty), f =>
+                {
+                    var boxes = All(f).OfType<ComboBox>().ToList();
+                    boxes.First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = dir + "out" + filter;
+                    boxes.First(c => c.Items.Count == 3).SelectedIndex = filter;
+                    ((Button)f.AcceptButton).PerformClick();
+                });
+            }
+            Assert.StartsWith("{\\rtf", File.ReadAllText(dir + "out0.rtf"));
+            Assert.Equal("Hostname: www.example.test", File.ReadAllText(dir + "out1.txt"));
+        }
+        finally { Directory.Delete(dir, true); }
+    }
+}
