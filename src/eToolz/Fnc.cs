@@ -1301,20 +1301,15 @@ namespace eToolz
 
 
 
-        [DllImport("user32.dll")]
-        static extern IntPtr GetFocus();
-
         /// <summary>
         /// Get focused control
         /// </summary>
         public static Control GetFocusedControl()
         {
-            IntPtr ptrControlWithFocus = GetFocus();
+            Control rActiveControl = null;
 
-            Control rActiveControl = Control.FromHandle(ptrControlWithFocus);
-
-            if (rActiveControl == null)
-                rActiveControl = Control.FromChildHandle(ptrControlWithFocus);
+            foreach (Form fForm in Application.OpenForms)
+                if (fForm.ContainsFocus) rActiveControl = fForm.ActiveControl;
 
             return rActiveControl;
         }
