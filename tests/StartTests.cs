@@ -1,3 +1,5 @@
+using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Windows.Forms;
 using eToolz;
@@ -18,5 +20,21 @@ public class StartTests
         Assert.Equal("example.co.uk", Fnc.ExtractDomain("www.example.co.uk"));
         Assert.True(app.ShippedWhoisLoaded);
         Assert.Contains(HlpMain.ExternalHostInfoList, i => i.Title == "ipify");
+    }
+
+    [Fact]
+    public void IpToCountryIsReadFromTheGzipFileWhenThePlainOneIsMissing()
+    {
+        string dir = Path.Combine(app.UserData, "gzdata") + Path.DirectorySeparatorChar;
+        Directory.CreateDirectory(dir);
+        using (var w = new StreamWriter(new GZipStream(File.Create(dir + "IpToCountry.csv.gz"), CompressionMode.Compress)))
+            w.Write("# ipFrom,ipTo,...\n\"2130706432\",\"2147483647\",\"iana\",\"410227200\",\"ZZ\",\"ZZZ\",\"Loopback\"\n");
+        string saved = Settings.Config.DataPath;
+        try
+        {
+            Settings.Config.DataPath = dir;
+            Assert.Equal("Loopback", HlpMain.GetIpToCountryArray("127.0.0.1")[6]);
+        }
+        finally { Settings.Config.DataPath = saved; }
     }
 }
