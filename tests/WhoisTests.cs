@@ -109,7 +109,7 @@ public class WhoisTests
                 });
                 string text = Query("bücher.test", "127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port, i, "chkWhoisDirect", "-chkWhoisRedirect", "-chkWhoisFormat");
                 Assert.Equal(enc.GetBytes("bücher.test\r\n"), server.Result);
-                Assert.Contains(i == 0 ? "Registrant: J?rgen M?ller" : "Registrant: Jürgen Müller", text);
+                Assert.Contains(enc.GetString(enc.GetBytes("Registrant: Jürgen Müller")), text);
             }
         }
         finally { listener.Stop(); }
