@@ -2,6 +2,7 @@
 // UI thread of its own; tests reach the window's controls and handlers through that thread.
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -69,6 +70,38 @@ public sealed class App : IDisposable
             Call(handler, Form, EventArgs.Empty);
             return Get<RichTextBox>(output).Text;
         });
+    }
+
+    // on the UI thread: runs start, which shows a modal dialog or box; act gets it from a timer.
+    // Any other box that comes up, or the dialog still open after act, is closed and fails the test.
+    public void WithDialog(Action start, Action<Form> act)
+    {
+        Exception error = null;
+        Form acted = null;
+        bool done = false;
+        Run(() =>
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(o => o.Modal && o.Visible);
+                if (f == null || (f == acted && !done)) return;
+                if (acted != null)
+                {
+                    error = error ?? new Exception("left open: " + f.GetType().Name + " " + f.Text);
+                    f.Close();
+                    return;
+                }
+                acted = f;
+                try { act(f); } catch (Exception e) { error = e; f.Close(); }
+                done = true;
+            };
+            timer.Start();
+            start();
+            timer.Dispose();
+        });
+        if (error != null) throw error;
+        Assert.True(acted != null, "no dialog came up");
     }
 
     public void Dispose()

@@ -71,24 +71,10 @@ public class MailCheckTests
     [Fact]
     public void WrongAddressFormShowsTheFormatMessage()
     {
-        string title = null;
-        System.Windows.Forms.Timer timer = null;
-        app.Run(() =>
-        {
-            app.Get<RichTextBox>("rtfMailCheck").Text = "";
-            timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += delegate
-            {
-                Form box = Application.OpenForms.Count > 1 ? Application.OpenForms[Application.OpenForms.Count - 1] : null;
-                if (box == null || box == app.Form) return;
-                timer.Stop();
-                title = box.Text;
-                box.Close();
-            };
-            timer.Start();
-        });
-        Assert.Equal("", Check("user@example", "", "", false));
-        app.Run(() => timer.Dispose());
+        string title = null, text = null;
+        app.Run(() => app.Get<RichTextBox>("rtfMailCheck").Text = "");
+        app.WithDialog(() => text = Check("user@example", "", "", false), f => { title = f.Text; f.Close(); });
+        Assert.Equal("", text);
         Assert.Equal("Invalid e-mail address", title);
     }
 

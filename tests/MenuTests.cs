@@ -12,40 +12,6 @@ public class MenuTests
     private readonly App app;
     public MenuTests(App app) { this.app = app; }
 
-    // on the UI thread: runs start, which shows a modal dialog or box; act gets it from a timer.
-    // Any other box that comes up, or the dialog still open after act, is closed and fails the test.
-    internal static void WithDialog(App app, Action start, Action<Form> act)
-    {
-        Exception error = null;
-        Form acted = null;
-        bool done = false;
-        app.Run(() =>
-        {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += delegate
-            {
-                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(o => o.Modal && o.Visible);
-                if (f == null || (f == acted && !done)) return;
-                if (acted != null)
-                {
-                    error = error ?? new Exception("left open: " + f.GetType().Name + " " + f.Text);
-                    f.Close();
-                    return;
-                }
-                acted = f;
-                try { act(f); } catch (Exception e) { error = e; f.Close(); }
-                done = true;
-            };
-            timer.Start();
-            start();
-            timer.Dispose();
-        });
-        if (error != null) throw error;
-        Assert.True(acted != null, "no dialog came up");
-    }
-
-    private void WithDialog(Action start, Action<Form> act) { WithDialog(app, start, act); }
-
     private static IEnumerable<Control> All(Control c)
     {
         return c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All(k)));
@@ -58,7 +24,7 @@ public class MenuTests
 
     private void Language(string name)
     {
-        WithDialog(() => app.Get<ToolStripMenuItem>("mnuLanguage").DropDownItems.Cast<ToolStripItem>()
+        app.WithDialog(() => app.Get<ToolStripMenuItem>("mnuLanguage").DropDownItems.Cast<ToolStripItem>()
             .First(i => i.Text == name).PerformClick(), f => f.Close());
     }
 
@@ -80,7 +46,7 @@ public class MenuTests
     [Fact]
     public void AboutBoxShowsNameAndVersion()
     {
-        WithDialog(() => app.Call("mnuHelpAbout_Click", app.Form, EventArgs.Empty), f =>
+        app.WithDialog(() => app.Call("mnuHelpAbout_Click", app.Form, EventArgs.Empty), f =>
         {
             var texts = All(f).OfType<Label>().Select(l => l.Text).ToList();
             Assert.Contains("eToolz", texts);
@@ -130,7 +96,7 @@ public class MenuTests
                     app.Get<RichTextBox>("rtfDns").Focus();
                     app.Get<SaveFileDialog>("dlgSave").InitialDirectory = dir;
                 });
-                WithDialog(() => app.Call("pmnuRtfSaveAs_Click", app.Get<ToolStripMenuItem>("pmnuRtfSaveAs"), EventArgs.Empty), f =>
+                app.WithDialog(() => app.Call("pmnuRtfSaveAs_Click", app.Get<ToolStripMenuItem>("pmnuRtfSaveAs"), EventArgs.Empty), f =>
                 {
                     var boxes = All(f).OfType<ComboBox>().ToList();
                     boxes.First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = dir + "out" + filter;

@@ -28,7 +28,7 @@ public class SettingsTests
 
     private void WithDialog(string handler, Action<Form> act)
     {
-        MenuTests.WithDialog(app, () => app.Call(handler, app.Form, EventArgs.Empty), act);
+        app.WithDialog(() => app.Call(handler, app.Form, EventArgs.Empty), act);
     }
 
     [Fact]
