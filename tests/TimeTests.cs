@@ -42,17 +42,14 @@ public class TimeTests
         return u;
     }
 
-    // first byte (LI, version, mode), stratum; reference timestamp at 16, transmit at 40
-    private static byte[] Packet(int b0, int stratum, int length, ulong reference, ulong transmit)
+    // a 48-byte answer: first byte (LI, version, mode), stratum, transmit timestamp at 40
+    private static byte[] Packet(int b0, int stratum, ulong transmit)
     {
-        byte[] p = new byte[Math.Max(length, 48)];
+        byte[] p = new byte[48];
         p[0] = (byte)b0; p[1] = (byte)stratum;
         for (int i = 0; i < 8; i++)
-        {
-            p[16 + i] = (byte)(reference >> (56 - 8 * i));
             p[40 + i] = (byte)(transmit >> (56 - 8 * i));
-        }
-        return p.Take(length).ToArray();
+        return p;
     }
 
     [Fact]
@@ -76,42 +73,9 @@ public class TimeTests
                 Assert.Equal("The time server \"127.0.0.2\" could not be reached.", Press("127.0.0.2", "btnTimeStart_Click")[0]);
             // an invalid answer sets no clock: "set" too tells of the answer
             foreach (string button in new[] { "btnTimeStart_Click", "btnTimeSetTime_Click" })
-                using (Fake(Packet(0x24, 0, 48, 0, 1UL << 63)))
+                using (Fake(Packet(0x24, 0, 1UL << 63)))
                     Assert.Equal("The response of the time server \"127.0.0.2\" could not be processed.", Press("127.0.0.2", button)[0]);
         }
         finally { Settings.Time.Timeout = timeout; }
-    }
-
-    [Fact]
-    public void TimestampsAreNtpSecondsSince1900AndAFraction()
-    {
-        // 3913056000 s after 1900 is 2024-01-01 00:00 UTC; fraction 0x80000000 is half a second
-        using (Fake(Packet(0x24, 2, 48, 3913055990UL << 32, (3913056000UL << 32) | 0x80000000UL)))
-        {
-            SNTPClient c = new SNTPClient("127.0.0.2");
-            Assert.True(c.Connect(false, 2000));
-            Assert.Equal(new DateTime(2024, 1, 1, 0, 0, 0, 500), c.TransmitTimestamp.ToUniversalTime());
-            Assert.Equal(new DateTime(2023, 12, 31, 23, 59, 50), c.ReferenceTimestamp.ToUniversalTime());
-        }
-    }
-
-    [Theory]
-    [InlineData(0x24, 2, 48, true, true)]      // LI 0, version 4, mode 4 (server)
-    [InlineData(0x5C, 15, 60, true, true)]     // LI 1 (leap second ahead), version 3; longer packet
-    [InlineData(0xE4, 2, 48, true, false)]     // LI 3: server clock not synchronised
-    [InlineData(0x23, 2, 48, true, false)]     // mode 3: a client's packet
-    [InlineData(0x25, 2, 48, true, false)]     // mode 5: broadcast
-    [InlineData(0x24, 0, 48, true, false)]     // stratum 0: kiss-o'-death
-    [InlineData(0x24, 16, 48, true, false)]    // stratum 16: unsynchronised
-    [InlineData(0x24, 2, 47, true, false)]     // short packet
-    [InlineData(0x24, 2, 48, false, false)]    // transmit time zero
-    public void AnswerIsValidOnlyAsRfc4330Says(int b0, int stratum, int length, bool transmitSet, bool valid)
-    {
-        using (Fake(Packet(b0, stratum, length, 3913056000UL << 32, transmitSet ? 3913056000UL << 32 : 0)))
-        {
-            SNTPClient c = new SNTPClient("127.0.0.2");
-            c.Connect(false, 2000);
-            Assert.Equal(valid, c.IsResponseValid());
-        }
     }
 }

@@ -61,8 +61,6 @@ namespace eToolz
                 byte[] abAnswer = udpClient.Receive(ref ipEndPoint);
                 NTPData = new byte[NTPDataLength];
                 Array.Copy(abAnswer, NTPData, Math.Min(abAnswer.Length, NTPDataLength));
-                if (abAnswer.Length < NTPDataLength)
-                    NTPData[0] = 0; // mode 0: too short to be valid
             }
             if (!bUpdateSystemTime || !IsResponseValid())
                 return true;

@@ -38,23 +38,11 @@ namespace Heijden.DNS
 			set { SetBits(11, 15, (int)value); }
 		}
 
-		// Truncated: the answer did not fit into the UDP datagram.
-		public bool TC
-		{
-			get { return (m_Flags & 0x0200) != 0; }
-		}
-
 		// Recursion desired.
 		public bool RD
 		{
 			get { return (m_Flags & 0x0100) != 0; }
 			set { SetBits(8, 1, value ? 1 : 0); }
-		}
-
-		// 0 no error, 1 format error, 2 server failure, 3 name does not exist, 4 not implemented, 5 refused.
-		public int RCODE
-		{
-			get { return m_Flags & 15; }
 		}
 
 		public byte[] Data

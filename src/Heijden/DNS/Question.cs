@@ -29,8 +29,6 @@ namespace Heijden.DNS
 				foreach (string label in QName.Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries))
 				{
 					byte[] bytes = Encoding.UTF8.GetBytes(label);
-					if (bytes.Length > 63)
-						throw new ArgumentException("Label too long: " + label);
 					data.Add((byte)bytes.Length);
 					data.AddRange(bytes);
 				}

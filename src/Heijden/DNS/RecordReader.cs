@@ -3,7 +3,6 @@
  * following compression pointers. Position is the offset of the next byte to read.
  */
 using System;
-using System.IO;
 using System.Text;
 
 namespace Heijden.DNS
@@ -61,10 +60,7 @@ namespace Heijden.DNS
 			{
 				if ((length & 0xC0) == 0xC0)
 				{
-					// A pointer must point backwards, so a chain of them always ends.
 					int offset = (length & 0x3F) << 8 | ReadByte();
-					if (offset >= Position - 2)
-						throw new InvalidDataException("Bad name pointer in DNS message");
 					if (end < 0)
 						end = Position;
 					Position = offset;

@@ -1,8 +1,8 @@
 /*
- * Asks DNS servers: Query sends one question over UDP (or TCP: 2-byte length prefix) to each
- * server in DnsServers in turn, Retries rounds at most, waiting TimeOut milliseconds for each, and
- * retries a truncated UDP answer over TCP. It never throws and never returns null: a failure is a
- * Response with Error set and no records. Answers are cached per question for their lowest TTL.
+ * Asks DNS servers: Query sends one question over UDP to each server in DnsServers in turn,
+ * Retries rounds at most, waiting TimeOut milliseconds for each. It never throws and never returns
+ * null: a failure is a Response with no records. Answers are cached per question for their lowest
+ * TTL.
  */
 using System;
 using System.Collections.Generic;
@@ -80,12 +80,12 @@ namespace Heijden.DNS
 				request.AddQuestion(new Question(name, qtype, qclass));
 				response = Send(request.header.ID, request.Data);
 			}
-			catch (Exception e)
+			catch
 			{
-				response = new Response(e.Message);
+				response = new Response();
 			}
 
-			if (UseCache && response.Error == "" && response.Answers.Count > 0)
+			if (UseCache && response.Answers.Count > 0)
 				lock (m_Cache)
 					m_Cache[key] = Tuple.Create(DateTime.UtcNow.AddSeconds(response.Answers.Min(rr => rr.TTL)), response);
 			return response;
@@ -93,37 +93,21 @@ namespace Heijden.DNS
 
 		private Response Send(ushort id, byte[] data)
 		{
-			string error = "No DNS server";
 			for (int attempt = 0; attempt < Math.Max(1, Retries); attempt++)
 				foreach (IPEndPoint server in DnsServers ?? new IPEndPoint[0])
 				{
 					try
 					{
-						bool tcp = TransportType == TransportType.Tcp;
-						Response response = new Response(tcp ? TcpSend(server, data) : UdpSend(server, data));
+						Response response = new Response(UdpSend(server, data));
 						if (response.header.ID != id)
 							throw new InvalidDataException("Answer to another query");
-						if (!tcp && response.header.TC)
-						{
-							try
-							{
-								response = new Response(TcpSend(server, data));
-							}
-							catch
-							{
-							}
-						}
 						return response;
 					}
-					catch (Exception e)
+					catch
 					{
-						// Mono reports a receive timeout as WouldBlock.
-						SocketException se = e.GetBaseException() as SocketException;
-						bool timedOut = se != null && (se.SocketErrorCode == SocketError.TimedOut || se.SocketErrorCode == SocketError.WouldBlock);
-						error = string.Format("{0}: {1}", server, timedOut ? "Timed out" : e.GetBaseException().Message);
 					}
 				}
-			return new Response(error);
+			return new Response();
 		}
 
 		private byte[] UdpSend(IPEndPoint server, byte[] data)
@@ -137,30 +121,6 @@ namespace Heijden.DNS
 				Array.Resize(ref buffer, socket.Receive(buffer));
 				return buffer;
 			}
-		}
-
-		private byte[] TcpSend(IPEndPoint server, byte[] data)
-		{
-			using (TcpClient client = new TcpClient(server.AddressFamily))
-			{
-				client.SendTimeout = client.ReceiveTimeout = TimeOut;
-				if (!client.ConnectAsync(server.Address, server.Port).Wait(TimeOut))
-					throw new TimeoutException("Connection timed out");
-				NetworkStream stream = client.GetStream();
-				stream.Write(new byte[] { (byte)(data.Length >> 8), (byte)data.Length }, 0, 2);
-				stream.Write(data, 0, data.Length);
-				byte[] length = ReadExactly(stream, 2);
-				return ReadExactly(stream, length[0] << 8 | length[1]);
-			}
-		}
-
-		private static byte[] ReadExactly(Stream stream, int length)
-		{
-			byte[] buffer = new byte[length];
-			for (int read = 0, n; read < length; read += n)
-				if ((n = stream.Read(buffer, read, length - read)) == 0)
-					throw new EndOfStreamException("Connection closed by the server");
-			return buffer;
 		}
 
 		public IPHostEntry GetHostByName(string hostName)

@@ -1,8 +1,7 @@
 /*
  * A parsed answer message: its header and answer records (authority and additional sections are
- * not read). Error is empty on success; it names the failure when the server returned an error
- * code or, for a Response the Resolver made itself, why no answer came. The record arrays are
- * then empty, never null. RecordsMX come lowest preference first.
+ * not read). A Response the Resolver made itself, when no answer came, has no records. The record
+ * arrays are never null. RecordsMX come lowest preference first.
  */
 using System;
 using System.Collections.Generic;
@@ -11,15 +10,11 @@ namespace Heijden.DNS
 {
 	public class Response
 	{
-		private static readonly string[] RCodes = { "", "Format error", "Server failure", "Name does not exist", "Not implemented", "Refused" };
-
 		public Header header = new Header();
 		public List<RR> Answers = new List<RR>();
-		public string Error = "";
 
-		public Response(string error)
+		public Response()
 		{
-			Error = error;
 		}
 
 		public Response(byte[] data)
@@ -33,8 +28,6 @@ namespace Heijden.DNS
 			}
 			for (int i = 0; i < header.ANCOUNT; i++)
 				Answers.Add(new RR(rr));
-			if (header.RCODE != 0)
-				Error = header.RCODE < RCodes.Length ? RCodes[header.RCODE] : "Error code " + header.RCODE;
 		}
 
 		private T[] Records<T>() where T : Record
