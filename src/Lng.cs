@@ -24,7 +24,7 @@ class Lng
 
     /// <summary>
     /// Joined to the name and ".lng" with no separator added, so a non-empty value needs a trailing
-    /// backslash.
+    /// directory separator.
     /// </summary>
     public static string LanguagePath = "";
 
@@ -285,8 +285,8 @@ class Lng
         int i;
         if (string.IsNullOrEmpty(sFileName)) { return ""; }
         i = sFileName.LastIndexOf(Path.DirectorySeparatorChar);
-        // A name without a backslash yields "", so only full paths, as Directory.GetFiles returns,
-        // can match the mask.
+        // A name without a directory separator yields "", so only full paths, as Directory.GetFiles
+        // returns, can match the mask.
         if (i < 0) { return ""; }
         return StrMid(sFileName, (i + 1));
     }

@@ -101,7 +101,7 @@ namespace eToolz
             InitializeComponent();
         }
 
-        #region Windows Form Designer generated code
+        #region Controls and layout (written by hand)
         private void InitializeComponent()
         {
             this.tcSettings = new System.Windows.Forms.TabControl();
