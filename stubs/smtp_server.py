@@ -1,4 +1,5 @@
-# Local stand-in SMTP server (RFC 5321 subset) for tests and runs by hand; accepted mail is discarded.
+# Local stand-in SMTP server (RFC 5321 subset) for tests and runs by hand: the commands Mail-Check
+# sends (EHLO, VRFY, MAIL FROM, RCPT TO, QUIT).
 # Start: python3 stubs/smtp_server.py PORT MAILBOXFILE   e.g. smtp_server.py 2525 stubs/mailboxes.txt
 # Listens on 127.0.0.1. MAILBOXFILE: one address a line ('#' lines ignored). As Postfix does,
 # VRFY answers 252 for a known mailbox and 550 for an unknown one; RCPT TO 250 / 550 likewise.
@@ -19,7 +20,7 @@ class Handler(socketserver.StreamRequestHandler):
         self.wfile.write(("\r\n".join(lines) + "\r\n").encode("utf-8"))
 
     def handle(self):
-        ip, helo, sender, rcpts = self.client_address[0], None, None, []
+        ip, helo, sender = self.client_address[0], None, None
         self.reply(220, "%s ESMTP local stand-in" % NAME)
         while True:
             try:
@@ -30,15 +31,11 @@ class Handler(socketserver.StreamRequestHandler):
                 return
             verb, _, arg = raw.decode("utf-8", "replace").strip().partition(" ")
             verb, arg, param = verb.upper(), arg.strip(), arg.partition(":")[2]
-            if verb in ("EHLO", "HELO") and arg:
-                helo, sender, rcpts = arg, None, []
-                ext = ["PIPELINING", "SIZE 10240000", "8BITMIME"] if verb == "EHLO" else []
-                self.reply(250, "%s Hello %s [%s]" % (NAME, socket.getfqdn(ip), ip), *ext)
-            elif verb in ("EHLO", "HELO"):
-                self.reply(501, "5.5.4 Syntax: %s hostname" % verb)
-            elif verb in ("NOOP", "RSET"):
-                sender, rcpts = (None, []) if verb == "RSET" else (sender, rcpts)
-                self.reply(250, "2.0.0 Ok")
+            if verb == "EHLO" and arg:
+                helo, sender = arg, None
+                self.reply(250, "%s Hello %s [%s]" % (NAME, socket.getfqdn(ip), ip), "PIPELINING", "SIZE 10240000", "8BITMIME")
+            elif verb == "EHLO":
+                self.reply(501, "5.5.4 Syntax: EHLO hostname")
             elif verb == "QUIT":
                 return self.reply(221, "2.0.0 Bye")
             elif verb == "VRFY" and not arg:
@@ -47,36 +44,23 @@ class Handler(socketserver.StreamRequestHandler):
                 box = address(arg)
                 known = box in BOXES or box in [b.split("@")[0] for b in BOXES]
                 self.reply(*((252, "2.0.0 " + box) if known else (550, UNKNOWN % box)))
-            elif verb not in ("MAIL", "RCPT", "DATA"):
+            elif verb not in ("MAIL", "RCPT"):
                 self.reply(500, "5.5.2 Error: command not recognized")
             elif not helo:
-                self.reply(503, "5.5.1 Error: send HELO/EHLO first")
+                self.reply(503, "5.5.1 Error: send EHLO first")
             elif verb == "MAIL" and sender is not None:
                 self.reply(503, "5.5.1 Error: nested MAIL command")
-            elif verb != "MAIL" and sender is None:
+            elif verb == "RCPT" and sender is None:
                 self.reply(503, "5.5.1 Error: need MAIL command")
-            elif verb == "DATA" and not rcpts:
-                self.reply(503, "5.5.1 Error: need RCPT command")
-            elif verb != "DATA" and not (arg.upper().startswith(("FROM:" if verb == "MAIL" else "TO:")) and param.strip()):
+            elif not (arg.upper().startswith(("FROM:" if verb == "MAIL" else "TO:")) and param.strip()):
                 self.reply(501, "5.5.4 Syntax: %s" % ("MAIL FROM:<address>" if verb == "MAIL" else "RCPT TO:<address>"))
             elif verb == "MAIL":
                 sender = address(param)
                 self.reply(250, "2.1.0 Ok")
-            elif verb == "RCPT" and address(param) not in BOXES:
+            elif address(param) not in BOXES:
                 self.reply(550, UNKNOWN % address(param))
-            elif verb == "RCPT":
-                rcpts.append(address(param))
+            else:
                 self.reply(250, "2.1.5 Ok")
-            else:  # DATA
-                self.reply(354, "End data with <CR><LF>.<CR><LF>")
-                size = 0
-                while (data := self.rfile.readline(65536)) and data.rstrip(b"\r\n") != b".":
-                    size += len(data)
-                if not data:
-                    return
-                sys.stderr.write("%s: mail from <%s> to %s, %d bytes, discarded\n" % (ip, sender, rcpts, size))
-                sender, rcpts = None, []
-                self.reply(250, "2.0.0 Ok: queued")
 
 
 if __name__ == "__main__":

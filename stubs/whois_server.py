@@ -1,14 +1,12 @@
 # Local stand-in whois server for tests and runs by hand (not a real registry).
-# Start: python3 stubs/whois_server.py PORT DATAFILE [ENCODING]   (listens on 127.0.0.1)
+# Start: python3 stubs/whois_server.py PORT DATAFILE   (listens on 127.0.0.1)
 #   e.g. whois_server.py 4343 stubs/whois.txt  and  whois_server.py 4344 stubs/whois-registrar.txt
 # DATAFILE (UTF-8): blank-line separated records, '#' lines ignored; first line the key (a domain,
 # Unicode or punycode, or an IPv4 range a.b.c.d-e.f.g.h), the rest the answer. The query's last
 # word is matched, so "domain {QUERY}", "-B {QUERY}", "n + {QUERY}" work. The answer goes out in
 # the query's detected encoding (NULs: UTF-16LE/BE; non-ASCII: UTF-8 if valid, else cp1252;
-# '+' shifts: UTF-7; plain ASCII: UTF-8) unless ENCODING (ASCII|ANSI|UTF8|UTF7|UNILE|UNIBE) fixes it.
+# '+' shifts: UTF-7; plain ASCII: UTF-8).
 import ipaddress, socketserver, sys
-
-CODECS = {"ASCII": "ascii", "ANSI": "cp1252", "UTF8": "utf-8", "UTF7": "utf-7", "UNILE": "utf-16-le", "UNIBE": "utf-16-be"}
 
 
 def norm(name):
@@ -53,7 +51,7 @@ class Handler(socketserver.BaseRequestHandler):
         while len(raw) < 8192:  # until a whole line has come, in whatever encoding
             chunk = self.request.recv(4096)
             raw += chunk
-            enc = FIXED or detect(raw or b"?")
+            enc = detect(raw or b"?")
             if not chunk or "\n" in raw.decode(enc, "replace"):
                 break
         query = raw.decode(enc, "replace").lstrip("\ufeff").split("\n")[0].strip()
@@ -70,11 +68,10 @@ class Handler(socketserver.BaseRequestHandler):
 
 
 if __name__ == "__main__":
-    if len(sys.argv) not in (3, 4):
-        sys.exit("usage: whois_server.py PORT DATAFILE [ENCODING]")
-    DATAFILE, FIXED = sys.argv[2], (CODECS.get(sys.argv[3].upper(), sys.argv[3]) if len(sys.argv) == 4 else None)
-    "".encode(FIXED or "ascii")  # an unknown ENCODING fails here rather than per connection,
-    load(DATAFILE)  # and so does an unreadable DATAFILE
+    if len(sys.argv) != 3:
+        sys.exit("usage: whois_server.py PORT DATAFILE")
+    DATAFILE = sys.argv[2]
+    load(DATAFILE)  # an unreadable DATAFILE fails here rather than per connection
     socketserver.ThreadingTCPServer.allow_reuse_address = True
     with socketserver.ThreadingTCPServer(("127.0.0.1", int(sys.argv[1])), Handler) as server:
         server.serve_forever()
