@@ -45,10 +45,14 @@ public class MailHeadTests
             + " (UTC)\n      Delivery time: 00:00:30\n", r);
         Assert.Contains(" 3. Entry (line 1):\n      Sent from:     mail.example.test\n      Received by:   www.example.test\n", r);
         Assert.Contains("This entry was created by the recipient's mail server.", r);
+    }
 
-        // an empty field only takes the focus
+    [Fact]
+    public void EmptyFieldOnlyTakesTheFocus()
+    {
         app.Run(() => app.Call("tsbToolItem_Click", app.Get<ToolStripButton>("tsbMailHead"), null));
-        Assert.Equal(r, app.Tool("  ", "txtMailHeadQuery", "btnMailHeadStart_Click", "rtfMailHead").Replace("\r", ""));
+        app.Run(() => app.Get<RichTextBox>("rtfMailHead").Text = "untouched");
+        Assert.Equal("untouched", app.Tool("  ", "txtMailHeadQuery", "btnMailHeadStart_Click", "rtfMailHead"));
         Assert.True(app.Run(() => app.Get<TextBox>("txtMailHeadQuery").Focused));
     }
 

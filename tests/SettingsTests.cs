@@ -115,6 +115,40 @@ public class SettingsTests
         });
     }
 
+    // no eToolz.cfg beside the exe: the setup dialog comes up; OK writes the file with the chosen
+    // language and user-data folder, which Initialize reads back; Cancel ends the start
+    [Fact]
+    public void FirstRunDialogWritesTheConfigOrEndsTheStart()
+    {
+        string cfg = App.Dir + "eToolz.cfg", saved = File.ReadAllText(cfg), language = Settings.General.Language;
+        string folder = app.UserData + "first-run" + Path.DirectorySeparatorChar;
+        var result = Settings.EInitializeResult.Error;
+        try
+        {
+            File.Delete(cfg);
+            app.WithDialog(() => result = Settings.Initialize(), f =>
+            {
+                F<ComboBox>(f, "cmbLanguage").SelectedItem = Lng.DefaultLanguageName;
+                F<RadioButton>(f, "rbUserDataUserDef").Checked = true;
+                F<TextBox>(f, "txtUserDataUserDef").Text = folder;
+                F<Button>(f, "btnOk").PerformClick();
+            });
+            Assert.Equal(Settings.EInitializeResult.Success, result);
+            Assert.Equal(new[] { Lng.DefaultLanguageName, folder }, new[] { Settings.Config.Language, Settings.Config.UserDataPath });
+            Assert.True(Directory.Exists(folder));
+
+            File.Delete(cfg);
+            app.WithDialog(() => result = Settings.Initialize(), f => F<Button>(f, "btnCancel").PerformClick());
+            Assert.Equal(Settings.EInitializeResult.Cancel, result);
+            Assert.False(File.Exists(cfg));
+        }
+        finally
+        {
+            File.WriteAllText(cfg, saved);
+            app.Run(() => { Settings.Initialize(); Settings.General.Language = language; Lng.LoadLanguage(language); });
+        }
+    }
+
     [Fact]
     public void CommandLineSwitchesReachTheSettings()
     {
