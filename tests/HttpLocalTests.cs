@@ -10,14 +10,15 @@ public class HttpLocalTests
     private readonly App app;
     public HttpLocalTests(App app) { this.app = app; }
 
-    // four GETs in a row to the same host: without closing the responses Mono's connections to
-    // that host run out and the fourth one stalls until the timeout
+    // requests in a row to 127.0.0.1: without closing the responses Mono's connections to that host
+    // run out and the fourth one stalls until the timeout. An IP address is requested as typed.
     [Theory]
     [InlineData("http://www.example.test:8080/", "GET", false, false, "Status code:     200 (OK)\n", "X-Powered-By:   Python/")]
-    [InlineData("127.0.0.1:8080/page", "GET", true, false, "Requested URL:\n  http://www.example.test:8080/page\n", "Page:\n<html>")]
-    [InlineData("http://127.0.0.1:8080/redirect", "GET", false, true, "Response URL:    http://www.example.test:8080/page\n", "200 (OK)")]
-    [InlineData("http://127.0.0.1:8080/redirect", "HEAD", false, false, "302 (Found)", "Location:       http://www.example.test:8080/page\n")]
+    [InlineData("www.example.test:8080/page", "GET", true, false, "Requested URL:\n  http://www.example.test:8080/page\n", "Page:\n<html>")]
+    [InlineData("http://127.0.0.1:8080/redirect", "GET", false, true, "Response URL:    http://127.0.0.1:8080/page\n", "200 (OK)")]
+    [InlineData("http://127.0.0.1:8080/redirect", "HEAD", false, false, "302 (Found)", "Location:       http://127.0.0.1:8080/page\n")]
     [InlineData("http://127.0.0.1:8080/missing", "GET", false, false, "404 (Not Found)", "Content-Type:   text/html")]
+    [InlineData("http://127.0.0.1:8080/ip", "GET", false, false, "Requested URL:\n  http://127.0.0.1:8080/ip\n", "to the host \"127.0.0.1\" (port 8080)")]
     public void HttpHeadPrintsStatusAndHeaders(string url, string command, bool page, bool redirect, string expected1, string expected2)
     {
         app.Run(() => app.Call("tsbToolItem_Click", app.Get<ToolStripButton>("tsbHttpHead"), null));
@@ -27,9 +28,14 @@ public class HttpLocalTests
         Assert.Contains(expected1, r);
         Assert.Contains(expected2, r);
         Assert.Equal(page, r.Contains("Page:"));
+    }
 
-        // an empty field only takes the focus
-        Assert.Equal(r, app.Tool(" ", "cmbHttpHeadQuery", "btnHttpHeadStart_Click", "rtfHttpHead").Replace("\r", ""));
+    [Fact]
+    public void EmptyUrlOnlyTakesTheFocus()
+    {
+        app.Run(() => app.Call("tsbToolItem_Click", app.Get<ToolStripButton>("tsbHttpHead"), null));
+        app.Run(() => app.Get<RichTextBox>("rtfHttpHead").Text = "untouched");
+        Assert.Equal("untouched", app.Tool(" ", "cmbHttpHeadQuery", "btnHttpHeadStart_Click", "rtfHttpHead"));
         Assert.True(app.Run(() => app.Get<ComboBox>("cmbHttpHeadQuery").Focused));
     }
 

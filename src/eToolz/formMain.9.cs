@@ -75,11 +75,13 @@ namespace eToolz
 
                 try
                 {
-                    string _sRequestUrl = _url.Scheme + "://" + _hostInfo.HostnameIDN + ":" + _url.Port + _url.PathAndQuery;
+                    // an IP address is requested as typed, a name in its IDN form
+                    string _sHost = _hostInfo.IsIPAddress ? _url.Host : _hostInfo.HostnameIDN;
+                    string _sRequestUrl = _url.Scheme + "://" + _sHost + ":" + _url.Port + _url.PathAndQuery;
                     HlpMain.PrintRTFLine(rtfHttpHead, Lng.Str("Main.Report.HttpHead.RequestURL", "Angeforderte URL:"), Color.Blue);
                     HlpMain.PrintRTFLine(rtfHttpHead, "  " + _sRequestUrl, Color.Black);
                     HlpMain.PrintRTFLine(rtfHttpHead, "");
-                    HlpMain.PrintRTFLine(rtfHttpHead, Lng.Str("Main.Report.HttpHead.Start", "Sende die URL mit der Methode \"{0}\" an den Host \"{1}\" (Port {2}):", cmbHttpHeadCommand.Text + '\0' + _hostInfo.HostnameIDN + '\0' + _url.Port.ToString()), Color.Purple);
+                    HlpMain.PrintRTFLine(rtfHttpHead, Lng.Str("Main.Report.HttpHead.Start", "Sende die URL mit der Methode \"{0}\" an den Host \"{1}\" (Port {2}):", cmbHttpHeadCommand.Text + '\0' + _sHost + '\0' + _url.Port.ToString()), Color.Purple);
                     HlpMain.PrintRTFLine(rtfHttpHead, "");
                     DateTime _Stoptime1 = DateTime.Now;
 
