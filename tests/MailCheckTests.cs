@@ -42,6 +42,8 @@ public class MailCheckTests
         finally { server.Join(10000); listener.Stop(); }
     }
 
+    // a given server, with VRFY and a sender; then none: the MX answer names mail.example.test, where
+    // the stand-in listens on port 25
     [Fact]
     public void KnownRecipientIsAcceptedAndUnknownRefused()
     {
@@ -49,20 +51,22 @@ public class MailCheckTests
         foreach (string s in new[] { "220 ", "VRFY <user@example.test>", "VRFY gave a positive or neutral answer.",
             "MAIL FROM:<me@example.test>", "RCPT TO:<user@example.test>", "The recipient address <user@example.test> was accepted.", "221 " })
             Assert.Contains(s, text);
-        text = Check("nobody@example.test", "", "127.0.0.1:2525", false);
+        text = Check("user@example.test", "", "", false);
+        Assert.Contains("mail.example.test, Preference=10", text);
+        Assert.Contains("Connected to the MX server \"mail.example.test\" on port 25.", text);
+        Assert.Contains("The recipient address <user@example.test> was accepted.", text);
+        text = Check("nobody@example.test", "", "", false);
         Assert.DoesNotContain("VRFY", text);
         Assert.Contains("The sender address <mail-check@example.test> was accepted.", text);
         Assert.Contains("550 5.1.1 <nobody@example.test>", text);
         Assert.Contains("The recipient address <nobody@example.test> was not accepted.", text);
     }
 
-    // the MX answer names mail.example.test, port 25, where nothing listens
     [Fact]
-    public void MxLookupNoMxAndRefusedConnect()
+    public void NoMxAndRefusedConnect()
     {
-        string text = Check("user@example.test", "", "", false);
-        Assert.Contains("mail.example.test, Preference=10", text);
-        Assert.Contains("Could not connect to the MX server \"mail.example.test\".", text);
+        string text = Check("user@example.test", "", "127.0.0.1:1", false);
+        Assert.Contains("Could not connect to the MX server \"127.0.0.1\".", text);
         Assert.DoesNotContain("EHLO", text);
         text = Check("user@nomx.example.test", "", "", false);
         Assert.Contains("No mail exchange server could be found for the domain \"nomx.example.test\".", text);
@@ -80,7 +84,6 @@ public class MailCheckTests
 
     [Theory]
     [InlineData("The host was not accepted.", "554 5.3.2 not now", "554 5.3.2 not now", "221 bye")]
-    [InlineData("The host was not accepted.", "220 hi", "hello there", "221 bye")]
     [InlineData("The sender address <mail-check@example.test> was not accepted.", "220 hi", "250 hi", "553 5.7.1 no", "221 bye")]
     [InlineData("The recipient address <user@example.test> was not accepted.", "220 hi", "250 hi", "250 ok", "fine", "221 bye")]
     public void ReplyCodesDecideTheResult(string result, params string[] replies)

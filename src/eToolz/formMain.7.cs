@@ -205,7 +205,7 @@ namespace eToolz
                     else
                     {
                         HlpMain.PrintRTFLine(rtfMailCheck, ConnectResp, Color.Black);
-                        int.TryParse(ConnectResp[0].ToString(), out respNumber);
+                        respNumber = Convert.ToInt32(ConnectResp[0].ToString());
                         if (respNumber != 2)
                         {
                             ConnectError = true;
