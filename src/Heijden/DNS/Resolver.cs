@@ -6,7 +6,6 @@
  */
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.NetworkInformation;
@@ -99,9 +98,8 @@ namespace Heijden.DNS
 					try
 					{
 						Response response = new Response(UdpSend(server, data));
-						if (response.header.ID != id)
-							throw new InvalidDataException("Answer to another query");
-						return response;
+						if (response.header.ID == id)
+							return response;
 					}
 					catch
 					{
