@@ -39,6 +39,7 @@ class HttpGetAsync
         public bool ProxyBypassOnLocal = true;
         public string ProxyUsername = "";
         public string ProxyPassword = "";
+        public ICredentials Credentials = null;
 
         public HttpGetResult Result = new HttpGetResult();
 
@@ -73,6 +74,7 @@ class HttpGetAsync
             hwr.UserAgent = UserAgent;
             hwr.Referer = Referer;
             hwr.KeepAlive = true;
+            hwr.Credentials = Credentials;
 
             if (UseProxy == true)
             {
@@ -396,9 +398,10 @@ class HttpGetAsync
     /// <summary>
     /// Runs a single request and blocks the caller while pumping messages, until the thread stops,
     /// the deadline passes or Abort is called. On timeout or abort, only Status is set here, and
-    /// any other fields hold whatever the worker had written so far.
+    /// any other fields hold whatever the worker had written so far. crCredentials, when given,
+    /// answer the server's authentication challenge.
     /// </summary>
-    public HttpGetResult HttpGet(string sURL, string sID, int iTimeout, string sMethod, bool bAllowAutoRedirect, string sReferer, string sUserAgent, bool bUseProxy, bool bUseSystemProxy, string sProxyServer, bool bProxyBypassOnLocal, string sProxyUsername, string sProxyPassword)
+    public HttpGetResult HttpGet(string sURL, string sID, int iTimeout, string sMethod, bool bAllowAutoRedirect, string sReferer, string sUserAgent, bool bUseProxy, bool bUseSystemProxy, string sProxyServer, bool bProxyBypassOnLocal, string sProxyUsername, string sProxyPassword, ICredentials crCredentials = null)
     {
 
         priv_ThreadAbort = false;
@@ -423,6 +426,7 @@ class HttpGetAsync
             THG.ProxyBypassOnLocal = bProxyBypassOnLocal;
             THG.ProxyUsername = sProxyUsername;
             THG.ProxyPassword = sProxyPassword;
+            THG.Credentials = crCredentials;
             thrGetUrl = new Thread(new ThreadStart(THG.Start));
             thrGetUrl.Start();
             dtTimeoutTime = DateTime.Now.AddMilliseconds(iTimeout);

@@ -1,10 +1,12 @@
 # Local stand-in web server for tests and runs by hand (HTTP Head tool, external host info).
 # Start: python3 stubs/http_server.py PORT   e.g. http_server.py 8080   (listens on 127.0.0.1)
 # GET and HEAD: / and /page (small HTML page), /redirect (302 to /page), /ip (the client's
-# address and host name: "Address: 127.0.0.1 Host: localhost"), anything else 404.
+# address and host name: "Address: 127.0.0.1 Host: localhost"), /auth (HTTP Basic authentication
+# for the user "user" with the password "secret": 401 with a challenge until they are sent),
+# anything else 404.
 # An ExternalHostInfo.xml item for /ip: URL http://127.0.0.1:8080/ip, IPAddress/RegEx
 # "Address: ([0-9.]+)", Hostname/RegEx "Host: ([^\s<]+)", both SubPattern 1.
-import html, platform, socket, sys, time
+import base64, html, platform, socket, sys, time
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 
 PAGE = "<html><head><title>{0}</title></head>\n<body><h1>{0}</h1>\n<p>{1}</p></body></html>\n"
@@ -33,6 +35,13 @@ class Handler(BaseHTTPRequestHandler):
             code, title = 200, "Your IP address"
             text = "Address: %s Host: %s" % (ip, socket.getfqdn(ip))
             extra["Cache-Control"] = "no-cache"
+        elif path == "/auth":
+            sent = self.headers.get("Authorization", "")
+            if sent == "Basic " + base64.b64encode(b"user:secret").decode():
+                code, title, text = 200, "Signed in", "Signed in as user."
+            else:
+                code, title, text = 401, "Unauthorized", "This page needs a user name and password."
+                extra["WWW-Authenticate"] = 'Basic realm="stub"'
         else:
             code, title, text = 404, "Not Found", "Nothing here at %s." % html.escape(path)
         body = PAGE.format(title, text).encode("utf-8")

@@ -12,6 +12,7 @@ public class HttpLocalTests
 
     // requests in a row to 127.0.0.1: without closing the responses Mono's connections to that host
     // run out and the fourth one stalls until the timeout. An IP address is requested as typed.
+    // User name and password of the URL answer the challenge and stay out of the request URL.
     [Theory]
     [InlineData("http://www.example.test:8080/", "GET", false, false, "Status code:     200 (OK)\n", "X-Powered-By:   Python/")]
     [InlineData("www.example.test:8080/page", "GET", true, false, "Requested URL:\n  http://www.example.test:8080/page\n", "Page:\n<html>")]
@@ -19,6 +20,7 @@ public class HttpLocalTests
     [InlineData("http://127.0.0.1:8080/redirect", "HEAD", false, false, "302 (Found)", "Location:       http://127.0.0.1:8080/page\n")]
     [InlineData("http://127.0.0.1:8080/missing", "GET", false, false, "404 (Not Found)", "Content-Type:   text/html")]
     [InlineData("http://127.0.0.1:8080/ip", "GET", false, false, "Requested URL:\n  http://127.0.0.1:8080/ip\n", "to the host \"127.0.0.1\" (port 8080)")]
+    [InlineData("http://user:secret@www.example.test:8080/auth", "GET", false, false, "Requested URL:\n  http://www.example.test:8080/auth\n", "Status code:     200 (OK)\n")]
     public void HttpHeadPrintsStatusAndHeaders(string url, string command, bool page, bool redirect, string expected1, string expected2)
     {
         app.Run(() => app.Call("tsbToolItem_Click", app.Get<ToolStripButton>("tsbHttpHead"), null));

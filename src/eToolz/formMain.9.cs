@@ -37,6 +37,7 @@ namespace eToolz
 
             // validate URL
             Uri _url;
+            NetworkCredential _credentials = null;
             try
             {
                 _url = new Uri(_sUrl, UriKind.Absolute);
@@ -50,6 +51,7 @@ namespace eToolz
                         sUserName = HttpUtility.UrlDecode(aTemp[0]);
                     if (aTemp.Length >= 2)
                         sPassword = HttpUtility.UrlDecode(aTemp[1]);
+                    _credentials = new NetworkCredential(sUserName, sPassword);
                 }
             }
             catch
@@ -89,7 +91,7 @@ namespace eToolz
                     var _webHelper = new HttpGetAsync();
                     var _getResult = _webHelper.HttpGet(_sRequestUrl, "", Settings.HttpHead.Timeout, cmbHttpHeadCommand.Text,
                         chkHttpHeadRedirect.Checked, Settings.WebRequests.Referer, Settings.WebRequests.UserAgent, Settings.HttpHead.UseProxy,
-                        Settings.WebRequests.UseSystemProxySettings, Settings.WebRequests.ProxyServer, Settings.WebRequests.ProxyBypassOnLocal, Settings.WebRequests.ProxyUsername, Settings.WebRequests.ProxyPasswort);
+                        Settings.WebRequests.UseSystemProxySettings, Settings.WebRequests.ProxyServer, Settings.WebRequests.ProxyBypassOnLocal, Settings.WebRequests.ProxyUsername, Settings.WebRequests.ProxyPasswort, _credentials);
 
                     //server might respond with an error (ie. 404) but still contain useful header information so don't
                     //check for exceptions here. just make sure the response wasn't empty:
