@@ -65,7 +65,18 @@ class HttpGetAsync
             // proxy setting connect directly.
             WebRequest.DefaultWebProxy = null;
 
-            HttpWebRequest hwr = (HttpWebRequest)WebRequest.Create(sUrl2);
+            HttpWebRequest hwr;
+            try
+            {
+                hwr = (HttpWebRequest)WebRequest.Create(sUrl2);
+            }
+            catch
+            {
+                // A scheme other than HTTP, or a host that the rebuilt URL cannot carry, such as
+                // an IPv6 address, ends the request here too.
+                Result.Status = HttpGetResultStatus.InvalidURI;
+                return;
+            }
             hwr.AllowAutoRedirect = AllowAutoRedirect;
             hwr.Method = Method;
             // The request's own timeout runs alongside the polling deadline; whichever fires first
@@ -124,6 +135,10 @@ class HttpGetAsync
             }
             catch (WebException ex)
             {
+                // Aborted by the polling thread, which sets the status itself: nothing is written
+                // here, as the result may already have been reported. Mono hands the abort on
+                // inside a WebException.
+                if ((Thread.CurrentThread.ThreadState & ThreadState.AbortRequested) != 0) { return; }
                 Result.WebException = ex;
                 Result.Response = (HttpWebResponse)ex.Response;
                 Result.Status = HttpGetResultStatus.ConnectionError;
@@ -131,6 +146,7 @@ class HttpGetAsync
             }
             catch
             {
+                if ((Thread.CurrentThread.ThreadState & ThreadState.AbortRequested) != 0) { return; }
                 Result.Status = HttpGetResultStatus.ConnectionError;
                 return;
             }
@@ -162,8 +178,8 @@ class HttpGetAsync
     }
 
     /// <summary>
-    /// One pool slot. Its ThreadHttpGet and Result object are reused for every URL that the slot
-    /// runs, so OnFinished handlers must copy what they need before the slot is used again.
+    /// One pool slot. Its ThreadHttpGet is reused for every URL that the slot runs, each with a new
+    /// Result object.
     /// </summary>
     private class CThreadRecord // Array-Record für mehrere Threads
     {
@@ -299,10 +315,12 @@ class HttpGetAsync
                     priv_Threads[j].THG.Referer = sReferer;
                     priv_Threads[j].THG.UserAgent = sUserAgent;
                     priv_Threads[j].THG.UseProxy = bUseProxy;
+                    priv_Threads[j].THG.UseSystemProxy = false;
                     priv_Threads[j].THG.ProxyServer = sProxyServer;
                     priv_Threads[j].THG.ProxyBypassOnLocal = bProxyBypassOnLocal;
                     priv_Threads[j].THG.ProxyUsername = sProxyUsername;
                     priv_Threads[j].THG.ProxyPassword = sProxyPassword;
+                    priv_Threads[j].THG.Result = new HttpGetResult();
                     priv_Threads[j].T = new Thread(new ThreadStart(priv_Threads[j].THG.Start));
                     priv_Threads[j].T.Start();
                     // The deadline counts from the thread's start, so queueing time before a slot

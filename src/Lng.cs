@@ -304,7 +304,8 @@ class Lng
 
         // Return: new string[0] (Length = 0), wenn keine Files gefunden wurden.
 
-        sa = Directory.GetFiles(sPath, sFileMask, soSearchOption);
+        // An empty path is the working directory, where loading looks for the files too.
+        sa = Directory.GetFiles((sPath == "") ? "." : sPath, sFileMask, soSearchOption);
         if (sa.Length == 0) { return sa; }
 
         sFileMask = sFileMask.Replace(".", "\\.");

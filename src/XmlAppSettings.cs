@@ -1,11 +1,11 @@
 /*
  * Keeps application settings in an XmlDocument whose values live as the inner text of elements
  * under one root element. A dotted path such as "db.conn.timeout" is split into element names and
- * walked from that root. GetNodeByPath only finds elements and honours the case-sensitivity
- * setting. CreatePath adds missing elements and always matches case-insensitively. Each typed
- * getter parses the found node's text and falls back to the caller's default. Each SetValue
- * overload builds the path and writes text in the format its getter expects. LoadFromFile or a
- * constructor must set the root before paths work, and SaveToFile writes the whole document back.
+ * walked from that root. GetNodeByPath only finds elements, CreatePath adds missing ones, and both
+ * honour the case-sensitivity setting. Each typed getter parses the found node's text and falls
+ * back to the caller's default. Each SetValue overload builds the path and writes text in the
+ * format its getter expects. LoadFromFile or a constructor must set the root before paths work,
+ * and SaveToFile writes the whole document back.
  */
 using System;
 using System.Collections.Generic;
@@ -87,14 +87,8 @@ public class XmlAppSettings
             privXML.XmlResolver = null;
             privXML.Load(sFileName);
 
-            // The first child is normally the XML declaration, which has no children, so the root
-            // moves on to the next sibling, the document element. A file whose first node is an
-            // element with children keeps that element as the root.
-            privRootNode = privXML.FirstChild;
-            if (!(privRootNode.HasChildNodes))
-            {
-                privRootNode = privRootNode.NextSibling;
-            }
+            // The root is the document element, whatever declaration or comments come before it.
+            privRootNode = privXML.DocumentElement;
             return true;
         }
         catch
@@ -130,8 +124,8 @@ public class XmlAppSettings
     /// </summary>
     public bool CaseSesitiveTags
     {
-        // Only GetChildNodeByName and GetAttribValueByName read this flag, so paths are resolved
-        // case-sensitively on read but case-insensitively when CreatePath builds them.
+        // Read by GetChildNodeByName, CreateChildNodeByName and GetAttribValueByName, so paths are
+        // matched the same way on read and when CreatePath builds them.
         get { return privCaseSensitiveTags; }
         set { privCaseSensitiveTags = value; }
     }
@@ -182,9 +176,10 @@ public class XmlAppSettings
     /// </summary>
     public void Clear()
     {
-        // Removes the declaration and root element alike, so the document saves empty until
-        // CreateXmlDeclaration and CreateRootNode rebuild it.
+        // Removes the declaration and root element alike, so the document saves empty and SetValue
+        // returns false until CreateXmlDeclaration and CreateRootNode rebuild it.
         privXML.RemoveAll();
+        privRootNode = null;
     }
 
     /// <summary>
@@ -210,9 +205,9 @@ public class XmlAppSettings
         {
             for (int i = 0; i < Node.ChildNodes.Count; i++)
             {
-                // Always compared without regard to case, whatever CaseSesitiveTags says, and the
-                // first child in document order wins.
-                if (Node.ChildNodes[i].Name.Equals(sNodeName, StringComparison.OrdinalIgnoreCase))
+                // Compared as CaseSesitiveTags says, as GetChildNodeByName does, and the first
+                // child in document order wins.
+                if (Node.ChildNodes[i].Name.Equals(sNodeName, privCaseSensitiveTags ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase))
                 {
                     return Node.ChildNodes[i];
                 }
@@ -556,8 +551,8 @@ public class XmlAppSettings
             }
         }
 
-        // Append last field (even if empty)
-        if (current.Length > 0 || atFieldStart)
+        // Append last field (even if empty, as after a delimiter or a closed pair of quotes)
+        if (current.Length > 0 || atFieldStart || !inQuotes)
         {
             fields.Add(current.ToString());
         }
@@ -1192,8 +1187,8 @@ public class XmlAppSettings
             XmlNode childNode;
             XmlElement el;
 
-            // Each string becomes an Item element appended after whatever children the node
-            // already has; nothing is removed first.
+            // The node's earlier children are removed, then each string becomes an Item element.
+            node.InnerXml = "";
             foreach (string item in lsValue)
             {
                 el = privXML.CreateElement("Item");

@@ -1,4 +1,8 @@
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Timer = System.Windows.Forms.Timer;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
 using eToolz;
@@ -30,6 +34,37 @@ public class HttpLocalTests
         Assert.Contains(expected1, r);
         Assert.Contains(expected2, r);
         Assert.Equal(page, r.Contains("Page:"));
+    }
+
+    // a URL of another scheme ends in the worker as an invalid URL (no exception left to the
+    // thread, which ends the program); a request to a server that never answers, aborted while it
+    // waits: the worker, unwinding afterwards, leaves the reported status as it is
+    [Fact]
+    public void RequestsThatEndEarlyKeepTheirStatus()
+    {
+        Assert.Equal(HttpGetAsync.HttpGetResultStatus.InvalidURI,
+            app.Run(() => new HttpGetAsync().HttpGet("ftp://127.0.0.1:8080/", "", 5000, "GET", true)).Status);
+        var silent = new TcpListener(IPAddress.Loopback, 0);
+        silent.Start();
+        var client = silent.AcceptTcpClientAsync();
+        try
+        {
+            var result = app.Run(() =>
+            {
+                var http = new HttpGetAsync();
+                var timer = new Timer { Interval = 300 };
+                timer.Tick += delegate { timer.Dispose(); http.Abort(); };
+                timer.Start();
+                return http.HttpGet("http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port + "/", "", 10000, "GET", true);
+            });
+            Thread.Sleep(1000);
+            Assert.Equal(HttpGetAsync.HttpGetResultStatus.Aborted, result.Status);
+        }
+        finally
+        {
+            client.Result.Close();
+            silent.Stop();
+        }
     }
 
     [Fact]

@@ -102,6 +102,8 @@ public class SettingsTests
                 set.Add(v);
             }
             Assert.True(Settings.Save());
+            string xml = Settings.Config.UserDataPath + "Settings.xml";
+            File.WriteAllText(xml, File.ReadAllText(xml).Replace("<Settings>", "<!-- edited by hand -->\r\n<Settings>"));
             Assert.True(Settings.Load());
             File.Delete(Settings.Config.UserDataPath + "Settings.xml");
             for (int i = 0; i < fields.Count; i++)
