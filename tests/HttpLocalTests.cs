@@ -127,7 +127,7 @@ public class HttpLocalTests
         try
         {
             Settings.Local.ExtHostInfoServer = "Rules";
-            Assert.True(app.Run(() => HlpMain.RetrieveExternalHostInfo(true)));
+            Assert.Equal(ip != "" || host != "", app.Run(() => HlpMain.RetrieveExternalHostInfo(true)));
             Assert.Equal(new[] { ip, host }, new[] { HlpMain.pub_ExternalIPAddress, HlpMain.pub_ExternalHostname });
         }
         finally

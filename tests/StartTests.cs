@@ -28,12 +28,14 @@ public class StartTests
         string dir = Path.Combine(app.UserData, "gzdata") + Path.DirectorySeparatorChar;
         Directory.CreateDirectory(dir);
         using (var w = new StreamWriter(new GZipStream(File.Create(dir + "IpToCountry.csv.gz"), CompressionMode.Compress)))
-            w.Write("# ipFrom,ipTo,...\n\"2130706432\",\"2147483647\",\"iana\",\"410227200\",\"ZZ\",\"ZZZ\",\"Loopback\"\n");
+            w.Write("# ipFrom,ipTo,...\n\"2130706432\",\"2130706432\",\"iana\",\"410227200\",\"ZZ\",\"ZZZ\",\"\"\n"
+                + "\"2130706433\",\"2147483647\",\"iana\",\"410227200\",\"ZZ\",\"ZZZ\",\"Loopback\"\n");
         string saved = Settings.Config.DataPath;
         try
         {
             Settings.Config.DataPath = dir;
             Assert.Equal("Loopback", HlpMain.GetIpToCountryArray("127.0.0.1")[6]);
+            Assert.Equal("", HlpMain.GetIpToCountryArray("127.0.0.0")[6]); // a quoted empty last field counts too
         }
         finally { Settings.Config.DataPath = saved; }
     }

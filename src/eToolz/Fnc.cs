@@ -32,8 +32,10 @@ namespace eToolz
         public static Boolean LoadSLD(String sFileName)
         {
             LineReader rLineReader = new LineReader();
-            priv_SLD = rLineReader.ReadLines(sFileName, Encoding.Default, false);
-            return (priv_SLD != null);
+            List<String> lsSLD = rLineReader.ReadLines(sFileName, Encoding.Default, false);
+            // on error the list loaded before stays
+            if (lsSLD != null) priv_SLD = lsSLD;
+            return (lsSLD != null);
         }
 
         #endregion
@@ -710,7 +712,7 @@ namespace eToolz
         public static Boolean IsMailAddress(String sMailAddress)
         {
             // implementation based on http://msdn.microsoft.com/en-gb/library/01escwtf.aspx
-            return System.Text.RegularExpressions.Regex.IsMatch(sMailAddress, @"^[_a-z0-9-]+(\.[_a-z0-9-]+)*@[a-z0-9-]+(\.[a-z0-9-]+)*(\.[a-z]{2,6})$");
+            return System.Text.RegularExpressions.Regex.IsMatch(sMailAddress, @"^[_a-z0-9-]+(\.[_a-z0-9-]+)*@[a-z0-9-]+(\.[a-z0-9-]+)*(\.[a-z]{2,6})$", RegexOptions.IgnoreCase);
         }
 
 
@@ -820,8 +822,8 @@ namespace eToolz
         {
             if (Fnc.IsIPAddress(sIPAddress) == false) return false;
 
-            //  0.0.0.0 - 2.255.255.255  : Global Unicast                     [RFC3330-LNBA]
-            if (Fnc.IsIPAddressInRange(sIPAddress, "0.0.0.0", "2.255.255.255") == true)     return true;
+            //  0.0.0.0 - 0.255.255.255  : "This" Network                     [RFC3330]
+            if (Fnc.IsIPAddressInRange(sIPAddress, "0.0.0.0", "0.255.255.255") == true)     return true;
 
             //  10.0.0.0 - 10.255.255.255: Private Use                        [RFC1918]
             if (Fnc.IsIPAddressInRange(sIPAddress, "10.0.0.0", "10.255.255.255") == true)   return true;
@@ -1406,8 +1408,8 @@ namespace eToolz
                 }
             }
 
-            // add remainder or last element if there was a terminating ,
-            if ((sbCurVal.Length > 0) || bFirstChar) slRetVal.Add(sbCurVal.ToString());
+            // add remainder, a closed quoted empty value or last element if there was a terminating ,
+            if ((sbCurVal.Length > 0) || bFirstChar || !bQuoted) slRetVal.Add(sbCurVal.ToString());
 
             return slRetVal.ToArray();
         }
@@ -1851,9 +1853,9 @@ namespace eToolz
 
             // "bad" wildcarding in Directory.GetFiles, so we need to do a "subsearch"
             // first of all we'll replace the search string to a real regular expression
-            sFileMask = sFileMask.Replace(".", @"\.");      // quote dots
-            sFileMask = sFileMask.Replace("*", @".*");      // * means all
-            sFileMask = sFileMask.Replace("?", @".?");      // ? means one char
+            sFileMask = Regex.Escape(sFileMask);            // quote dots, brackets, ...
+            sFileMask = sFileMask.Replace(@"\*", @".*");    // * means all
+            sFileMask = sFileMask.Replace(@"\?", @".?");    // ? means one char
             sFileMask = "^" + sFileMask + "$";              // define beginning
 
             Regex reFileMask = new Regex (sFileMask, RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.CultureInvariant);

@@ -401,7 +401,7 @@ namespace eToolz {
 				pub_ExternalHostname = Fnc.GetHostNameByIP(pub_ExternalIPAddress);
 			if (pub_ExternalIPAddress == "" && pub_ExternalHostname != "")
 				pub_ExternalIPAddress = Fnc.GetIPByHostName(pub_ExternalHostname);
-			return true;
+			return (pub_ExternalIPAddress != "" || pub_ExternalHostname != "");
 		}
 
 		/// <summary>
@@ -645,7 +645,7 @@ namespace eToolz {
 
 			if (lvListView == null)
 				return false;
-			if (lvListView.SelectedIndices.Count == 0)
+			if (!bCopyAll && lvListView.SelectedIndices.Count == 0)
 				return false;
 
 			if (bAddHeaders) {
@@ -661,11 +661,11 @@ namespace eToolz {
 				}
 				sbItems.Append("\r\n");
 			}
-			for (int i1 = 0; i1 < lvListView.SelectedIndices.Count; i1++) {
+			for (int i1 = 0; i1 < (bCopyAll ? lvListView.Items.Count : lvListView.SelectedIndices.Count); i1++) {
 				for (int i2 = 0; i2 < lvListView.Columns.Count; i2++) {
 					if (i2 > 0)
 						sbItems.Append(sSeperator);
-					sItem = lvListView.Items[lvListView.SelectedIndices[i1]].SubItems[i2].Text;
+					sItem = lvListView.Items[bCopyAll ? i1 : lvListView.SelectedIndices[i1]].SubItems[i2].Text;
 					if (sItem.IndexOf(sSeperator) > -1) {
 						sItem = sItem.Replace("\"", "\"\"");
 						sbItems.Append("\"");

@@ -463,7 +463,7 @@ namespace eToolz {
             CLine.FromHostForged = false;
           } else {
             CLine.FromIPForged = false;
-            CLine.FromHostForged = CLine.From != CLine.ClientHost;
+            CLine.FromHostForged = CLine.From != "" && !CLine.From.Equals(CLine.ClientHost, StringComparison.OrdinalIgnoreCase);
           }
           if (CNextLine != null) {
             CLine.ServerHostName = CLine.ServerHost;
@@ -492,7 +492,7 @@ namespace eToolz {
       }
       while (true) {
         Match match = Regex.Match(sOriginalLine, @"=\?(.+?)\?(.+?)\?(.*?)\?=(.*)");
-        if (match.Groups.Count != 5) {
+        if (!match.Success) {
           break;
         }
         int posBegin = sOriginalLine.IndexOf("=?");

@@ -52,8 +52,8 @@ namespace eToolz
         private class CThreadRecord
         {
             /// <summary>
-            /// Created once per slot and reused, together with its Result object, for every host
-            /// that slot pings.
+            /// Created once per slot and reused for every host that slot pings, each with a new
+            /// Result object.
             /// </summary>
             public ThreadPing TP = new ThreadPing();
             public Thread T = null;
@@ -86,7 +86,13 @@ namespace eToolz
                 {
                     Result.Reply = oPing.Send(HostIP, TimeOut, bDummy, oPingOpt);
                 }
-                catch { Result.Status = PingResultStatus.Error; return; }
+                catch
+                {
+                    // Aborted by the polling thread, which sets the status itself: nothing is
+                    // written here, as the result may already have been reported.
+                    if ((Thread.CurrentThread.ThreadState & ThreadState.AbortRequested) != 0) return;
+                    Result.Status = PingResultStatus.Error; return;
+                }
 
                 if (Result.Reply.Status != IPStatus.Success)
                 {
@@ -177,6 +183,7 @@ namespace eToolz
                         priv_Threads[ThreadSeek].TP.DontFragment = bDontFragment;
                         priv_Threads[ThreadSeek].TP.TimeOut = iTimeout;
                         priv_Threads[ThreadSeek].TP.BufferLen = iBufferLen;
+                        priv_Threads[ThreadSeek].TP.Result = new PingResult();
                         priv_Threads[ThreadSeek].T = new Thread(priv_Threads[ThreadSeek].TP.Start);
                         priv_Threads[ThreadSeek].T.Start();
                         // The deadline uses the same iTimeout that bounds Send inside the thread;
@@ -234,8 +241,8 @@ namespace eToolz
 
                 if (priv_Threads[ThreadSeek].ThreadState == EThreadState.Finished)
                 {
-                    // Handlers receive the slot's own PingResult, which the next ping in that slot
-                    // overwrites, so they must copy whatever they keep.
+                    // Handlers receive the slot's PingResult of this host; the next ping in that slot
+                    // gets a new one.
                     if (OnFinished != null) OnFinished(priv_Threads[ThreadSeek].TP.HostIP, priv_Threads[ThreadSeek].TP.Result);
                     priv_Threads[ThreadSeek].ThreadState = EThreadState.Waiting;
                 }

@@ -61,7 +61,7 @@ namespace eToolz
 
                 SocketHandlerAsync_State MyAsyncState = new SocketHandlerAsync_State();
 
-                priv_Socket.BeginConnect(sHostName, iPort, ConnectAsync_Callback, MyAsyncState);
+                IAsyncResult arConnect = priv_Socket.BeginConnect(sHostName, iPort, ConnectAsync_Callback, MyAsyncState);
 
                 // DoEvents keeps the form responsive while waiting. The loop ends when the
                 // callback sets the flag or when the tick count passes start plus timeout, e.g.
@@ -78,6 +78,8 @@ namespace eToolz
                     return false;
                 }
 
+                // Ends the attempt; a refused or unreachable host throws here and gives false.
+                priv_Socket.EndConnect(arConnect);
                 return priv_Socket.Connected;
             }
             catch
