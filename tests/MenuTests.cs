@@ -50,7 +50,7 @@ public class MenuTests
         {
             var texts = All(f).OfType<Label>().Select(l => l.Text).ToList();
             Assert.Contains("eToolz", texts);
-            Assert.Contains("Version 1", texts);
+            Assert.Contains("Version 1.0", texts); // 1.0.0 with its trailing zero parts cut to two
             f.Close();
         });
     }

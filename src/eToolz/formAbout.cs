@@ -366,7 +366,7 @@ namespace eToolz
 			Font = new Font(Lng.Str("General.Font.Name", "Tahoma"), iFontSize);
 
 			// separate vars
-			priv_VersionString = Application.ProductVersion.TrimEnd('0', '.');
+			priv_VersionString = System.Text.RegularExpressions.Regex.Replace(Application.ProductVersion, @"^(\d+\.\d+(\.\d+)*?)(\.0)+$", "$1");
 			// An empty current language means the built-in German texts; that case gets its own
 			// display name, which the next line tests for.
 			priv_LanguageName = (Lng.CurrentLanguage == "") ? "Deutsch (intern)" : Lng.CurrentLanguage;

@@ -54,7 +54,7 @@ namespace eToolz
 				byte[] bytesResult = System.Text.Encoding.Default.GetBytes(sResult);
 
 				//detect CMD.EXE encoding
-				Encoding encDosAnsi = Encoding.GetEncoding(System.Globalization.CultureInfo.CurrentCulture.TextInfo.ANSICodePage);
+				Encoding encDosAnsi = Encoding.GetEncoding(System.Globalization.CultureInfo.CurrentCulture.TextInfo.OEMCodePage);
 
 				//and convert it to the default encoding
 				bytesResult = Encoding.Convert(encDosAnsi, Encoding.Default, bytesResult);

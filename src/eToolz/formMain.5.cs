@@ -393,7 +393,7 @@ namespace eToolz
                 double iSecAverageRoundtrip = 0;
                 if (iSecWrongReplies + iSecSuccessReplies > 0)
                 {
-                    iSecAverageRoundtrip = iSecRoundtripSum/(iSecWrongReplies + iSecSuccessReplies);
+                    iSecAverageRoundtrip = (double)iSecRoundtripSum/(iSecWrongReplies + iSecSuccessReplies);
                 }
                 else
                 {

@@ -186,6 +186,9 @@ namespace eToolz
 							return;
 
 						HlpMain.PrintRTFText(this.rtfTrace, Lng.Str("Main.Report.Trace.Reply.Number", "  {0}:", iTTL.ToString().PadLeft(2, ' ')) +" ", Color.Navy);
+						// a hop that does not answer in time is reported and retried below
+						if(reply.Status == IPStatus.TimedOut)
+							throw new System.TimeoutException();
 						
 						lngTicks = (DateTime.Now.Ticks - lngTicks) / 10000;
 						
