@@ -16,8 +16,8 @@ namespace Heijden.DNS
 
         public RecordHIP(RecordReader rr)
         {
-            ushort arg = rr.ReadUInt16(-2);
-            RDATA = rr.ReadBytes(arg);
+            ushort rdlength = rr.ReadUInt16(-2);
+            RDATA = rr.ReadBytes(rdlength);
         }
 
         public override string ToString()
