@@ -97,11 +97,11 @@ namespace Heijden.DNS
 		public RecordNXT(RecordReader rr)
 		{
 			ushort rdlength = rr.ReadUInt16(-2);
-			int start = (int)rr.Position;
+			int start = rr.Position;
 			this.NEXTDOMAINNAME = rr.ReadDomainName();
 			// This is the number of bytes the name took; for example, rdlength 20 with a 12-byte
 			// name leaves an 8-byte bitmap.
-			int consumed = (int)rr.Position - start;
+			int consumed = rr.Position - start;
 			rdlength = (ushort)(rdlength > consumed ? rdlength - consumed : 0);
 			BITMAP = new byte[rdlength];
 			BITMAP = rr.ReadBytes(rdlength);
@@ -113,9 +113,9 @@ namespace Heijden.DNS
 			// bit 2, mask 4; bitNr must stay below BITMAP.Length * 8.
 			int index = bitNr / 8;
 			int bit = bitNr % 8;
-			byte ball = this.BITMAP[index];
+			byte bitmapByte = this.BITMAP[index];
 			int mask = 1 << bit;
-			if ((ball & mask) == 0) 
+			if ((bitmapByte & mask) == 0) 
 				return false;
 			return true;
 		}
