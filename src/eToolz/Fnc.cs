@@ -480,10 +480,10 @@ namespace eToolz
         /// <returns>Part of sString</returns>
         public static String StrPart(String sString, String sDelim, Int32 iPart, StringSplitOptions SplitOption)
         {
-            String[] saTemp = sString.Split(new String[] { sDelim }, (Int32) iPart + 1, SplitOption);
+            String[] saTemp = sString.Split(new String[] { sDelim }, iPart + 1, SplitOption);
 
             if (saTemp.Length >= iPart) 
-                return saTemp[(Int32) iPart - 1];
+                return saTemp[iPart - 1];
             else
                 return "";
         }
@@ -1609,9 +1609,7 @@ namespace eToolz
 
                 dDecoder.GetChars(Decoded_Bytes, 0, Decoded_Bytes.Length, chData, 0);
 
-                String sResult = new String(chData);
-
-                return sResult;
+                return new String(chData);
             }
             catch
             {
