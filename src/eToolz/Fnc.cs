@@ -17,7 +17,6 @@ namespace eToolz
         public enum EWhoisEncoding { ASCII, ANSI, UTF8, UTF7, UnicodeLittleEndian, UnicodeBigEndian }
 
         private static Heijden.DNS.Resolver priv_DnsResolver = new Heijden.DNS.Resolver();
-        private static Hashtable priv_DnsCache = new Hashtable();
 
 
 
@@ -1191,8 +1190,6 @@ namespace eToolz
 
         private static IPHostEntry GetHostEntryAsync(String sHostOrIP, Int32 iTimeout)
         {
-            Fnc.priv_DnsCache.ContainsKey(sHostOrIP);
-
             Int32 iStartTick = Environment.TickCount;
 
             if (Fnc.IsIPAddress(sHostOrIP) == false)
@@ -1235,8 +1232,6 @@ namespace eToolz
 
         private static IPHostEntry ResolveAsync(String sHostOrIP, Int32 iTimeout)
         {
-            Fnc.priv_DnsCache.ContainsKey("HE|" + sHostOrIP);
-
             Int32 iStartTick = Environment.TickCount;
 
             if (Fnc.IsIPAddress(sHostOrIP) == false)
