@@ -178,10 +178,10 @@ namespace eToolz {
           string sEnvelopeSender = "";
           string sEnvelopeFrom = "";
 
-          int posBrace = sLine.LastIndexOf(';');
-          if (posBrace > -1) {
-            sDate = Fnc.StrMid(sLine, posBrace + 1).Trim();
-            sLine = Fnc.StrLeft(sLine, posBrace) + " ";
+          int posSemicolon = sLine.LastIndexOf(';');
+          if (posSemicolon > -1) {
+            sDate = Fnc.StrMid(sLine, posSemicolon + 1).Trim();
+            sLine = Fnc.StrLeft(sLine, posSemicolon) + " ";
           }
           if (sLine.StartsWith("(qmail ", StringComparison.InvariantCultureIgnoreCase)) {
             sBy = "qmail";
@@ -189,7 +189,7 @@ namespace eToolz {
               int pos = 7;
               int end = sLine.IndexOf(' ', pos);
               if (end > -1) {
-                sQMailId = Fnc.StrMid(sLine, 7, end-7);
+                sQMailId = Fnc.StrMid(sLine, pos, end - pos);
               }
             }
           } else {
