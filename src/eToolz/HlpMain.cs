@@ -256,12 +256,12 @@ namespace eToolz {
 			List<string> lsTitle = new List<string>();
 			try {
 				XmlDoc.Load(sFilename);
-				XmlNode ManifestNodeReal = XmlDoc.FirstChild;
-				if (!ManifestNodeReal.HasChildNodes)
-					ManifestNodeReal = ManifestNodeReal.NextSibling;
-				if (!ManifestNodeReal.HasChildNodes)
+				XmlNode RootNode = XmlDoc.FirstChild;
+				if (!RootNode.HasChildNodes)
+					RootNode = RootNode.NextSibling;
+				if (!RootNode.HasChildNodes)
 					return false;
-				foreach (XmlNode Node in ManifestNodeReal.ChildNodes) {
+				foreach (XmlNode Node in RootNode.ChildNodes) {
 					string sNodeName = Node.Name.Trim().ToLowerInvariant();
 					if (sNodeName == "item") {
 						CExternalHostInfo objExternalHostInfo = new CExternalHostInfo();
