@@ -147,15 +147,15 @@ namespace eToolz
                 string sRecv = SH.ReceiveToDisconnect();
                 SH.Disconnect();
                 WhoisResult WR = new WhoisResult();
-                WR.OriginalString = sRecv.TrimEnd(new char[] {}).TrimStart(new char[] {'\r','\n'});
+                WR.OriginalString = sRecv.TrimEnd().TrimStart(new char[] {'\r','\n'});
                 StringBuilder SB = new StringBuilder();
                 string sRecvLine;
                 bool PrevLineEmpty = true;
-                string[] recvLines = sRecv.TrimEnd(new char[] { }).Split(new char[] { '\n' });
+                string[] recvLines = sRecv.TrimEnd().Split(new char[] { '\n' });
                 for (int i = 0; i < recvLines.Length; i++)
                 {
                     sRecvLine = recvLines[i].Trim();
-                    WR.OriginalLines.Add(recvLines[i].TrimEnd(new char[] { }));
+                    WR.OriginalLines.Add(recvLines[i].TrimEnd());
                     if (sRecvLine.StartsWith("%") || sRecvLine.StartsWith("#") || sRecvLine.StartsWith(";"))
                     {
                         continue;
@@ -336,8 +336,7 @@ namespace eToolz
                 if (sReferralServer.StartsWith("whois://"))
                 {
                     sReferralServer = sReferralServer.Remove(0, 8);
-                    bool TestReferralServer = Fnc.SplitHostAndPort(sReferralServer, out WR.ReferralServer, out WR.ReferralPort);
-                    if (!TestReferralServer)
+                    if (!Fnc.SplitHostAndPort(sReferralServer, out WR.ReferralServer, out WR.ReferralPort))
                     {
                         WR.ReferralPort = 43;
                     }
@@ -345,16 +344,14 @@ namespace eToolz
                 else if (sReferralServer.StartsWith("rwhois://"))
                 {
                     sReferralServer = sReferralServer.Remove(0, 9);
-                    bool TestReferralServer = Fnc.SplitHostAndPort(sReferralServer, out WR.ReferralServer, out WR.ReferralPort);
-                    if (!TestReferralServer)
+                    if (!Fnc.SplitHostAndPort(sReferralServer, out WR.ReferralServer, out WR.ReferralPort))
                     {
                         WR.ReferralPort = 4321;
                     }
                 }
                 else
                 {
-                    bool TestReferralServer = Fnc.SplitHostAndPort(sReferralServer, out WR.ReferralServer, out WR.ReferralPort);
-                    if (!TestReferralServer)
+                    if (!Fnc.SplitHostAndPort(sReferralServer, out WR.ReferralServer, out WR.ReferralPort))
                     {
                         WR.ReferralPort = 43;
                     }
