@@ -17,7 +17,6 @@ namespace eToolz
         public enum EWhoisEncoding { ASCII, ANSI, UTF8, UTF7, UnicodeLittleEndian, UnicodeBigEndian }
 
         private static Heijden.DNS.Resolver priv_DnsResolver = new Heijden.DNS.Resolver();
-        private static Hashtable priv_DnsCache = new Hashtable();
 
 
 
@@ -480,10 +479,10 @@ namespace eToolz
         /// <returns>Part of sString</returns>
         public static String StrPart(String sString, String sDelim, Int32 iPart, StringSplitOptions SplitOption)
         {
-            String[] saTemp = sString.Split(new String[] { sDelim }, (Int32) iPart + 1, SplitOption);
+            String[] saTemp = sString.Split(new String[] { sDelim }, iPart + 1, SplitOption);
 
             if (saTemp.Length >= iPart) 
-                return saTemp[(Int32) iPart - 1];
+                return saTemp[iPart - 1];
             else
                 return "";
         }
@@ -1191,8 +1190,6 @@ namespace eToolz
 
         private static IPHostEntry GetHostEntryAsync(String sHostOrIP, Int32 iTimeout)
         {
-            Fnc.priv_DnsCache.ContainsKey(sHostOrIP);
-
             Int32 iStartTick = Environment.TickCount;
 
             if (Fnc.IsIPAddress(sHostOrIP) == false)
@@ -1235,8 +1232,6 @@ namespace eToolz
 
         private static IPHostEntry ResolveAsync(String sHostOrIP, Int32 iTimeout)
         {
-            Fnc.priv_DnsCache.ContainsKey("HE|" + sHostOrIP);
-
             Int32 iStartTick = Environment.TickCount;
 
             if (Fnc.IsIPAddress(sHostOrIP) == false)
@@ -1609,9 +1604,7 @@ namespace eToolz
 
                 dDecoder.GetChars(Decoded_Bytes, 0, Decoded_Bytes.Length, chData, 0);
 
-                String sResult = new String(chData);
-
-                return sResult;
+                return new String(chData);
             }
             catch
             {
