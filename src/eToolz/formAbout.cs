@@ -501,11 +501,11 @@ namespace eToolz
 			try
 			{
 				Object oZoom = iZoom;
-				Object[] oParams = { (Object)63, (Object)2, oZoom, oZoom };
+				Object[] oParams = { 63, 2, oZoom, oZoom };
 				// Late-bound call on the browser's ActiveX object with fixed command arguments;
 				// the result is ignored and any exception is swallowed, so a failed zoom change
 				// goes unnoticed.
-				Object ret = wbWebBrowser.ActiveXInstance.GetType().InvokeMember("ExecWB", BindingFlags.InvokeMethod, null, wbWebBrowser.ActiveXInstance, oParams);
+				wbWebBrowser.ActiveXInstance.GetType().InvokeMember("ExecWB", BindingFlags.InvokeMethod, null, wbWebBrowser.ActiveXInstance, oParams);
 			}
 			catch { }
 		}

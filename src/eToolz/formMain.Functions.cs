@@ -571,7 +571,7 @@ namespace eToolz
                 if (item.GetType() == typeof(ToolStripButton))
                 {
                     ToolStripButton tsb = (ToolStripButton)item;
-                    if (((ToolStripButton)item).Checked == true)
+                    if (tsb.Checked == true)
                     {
                         return tsb;
                     }

@@ -30,8 +30,7 @@ namespace eToolz
                 cmbMailCheckQuery.Focus();
                 return;
             }
-            string TemplateMailAddress = mailAddress;
-            string[] mailAddressArray = TemplateMailAddress.Split('@');
+            string[] mailAddressArray = mailAddress.Split('@');
             if (mailAddressArray.Length != 2)
             {
                 MessageBox.Show(Lng.Str("Main.MsgInvalidMailAddress.Text", "Die E-Mail-Adresse \"{0}\" hat das falsche Format.", mailAddress), Lng.Str("Main.MsgInvalidMailAddress.Title", "Ungültige E-Mail-Adresse"), MessageBoxButtons.OK, MessageBoxIcon.Error);

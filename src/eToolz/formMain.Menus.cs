@@ -252,7 +252,7 @@ namespace eToolz
 				return;
 			}
 
-			ToolStripButton toolStripButton = (ToolStripButton)(tback as ToolStripButton);
+			ToolStripButton toolStripButton = tback as ToolStripButton;
 			if (toolStripButton == null) {
 				return;
 			}
@@ -278,7 +278,7 @@ namespace eToolz
 			if (((sender as ToolStripDropDownItem).Owner as ContextMenuStrip).SourceControl == null) {
 				return;
 			}
-			ToolStrip toolstrip = (ToolStrip)(((sender as ToolStripDropDownItem).Owner as ContextMenuStrip).SourceControl as ToolStrip);
+			ToolStrip toolstrip = ((sender as ToolStripDropDownItem).Owner as ContextMenuStrip).SourceControl as ToolStrip;
 			System.Drawing.Point pClickedPos = new System.Drawing.Point(((sender as ToolStripDropDownItem).Owner as ContextMenuStrip).Left, ((sender as ToolStripDropDownItem).Owner as ContextMenuStrip).Top);
 
 			ToolStripItem tback = toolstrip.GetItemAt(toolstrip.PointToClient(pClickedPos));
@@ -289,7 +289,7 @@ namespace eToolz
 				return;
 			}
 
-			ToolStripButton toolStripButton = (ToolStripButton)(tback as ToolStripButton);
+			ToolStripButton toolStripButton = tback as ToolStripButton;
 			if (toolStripButton == null) {
 				return;
 			}
