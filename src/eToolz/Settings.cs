@@ -199,7 +199,7 @@ namespace eToolz
         MultiPing.Resolve = MyXmlAppSettings.GetValueBool("MultiPing.Resolve", false);
         MultiPing.MaxTTL = MyXmlAppSettings.GetValueInt("MultiPing.MaxTTL", 64);
         MultiPing.ShowGridlines = MyXmlAppSettings.GetValueBool("MultiPing.ShowGridlines", true);
-        MultiPing.ListCopyFormat = (EListCopyFormat)MyXmlAppSettings.GetValueInt("MultiPing.ListCopyFormat", 2);
+        MultiPing.ListCopyFormat = (EListCopyFormat)MyXmlAppSettings.GetValueInt("MultiPing.ListCopyFormat", (int)EListCopyFormat.Tabulator);
         MultiPing.ListCopyHeader = MyXmlAppSettings.GetValueBool("MultiPing.ListCopyHeader", false);
         MultiPing.ColWidthIP = MyXmlAppSettings.GetValueInt("MultiPing.ColWidthIP", 100);
         MultiPing.ColWidthStatus = MyXmlAppSettings.GetValueInt("MultiPing.ColWidthStatus", 125);
@@ -231,7 +231,7 @@ namespace eToolz
         Whois.MaxRedirectNetwork = MyXmlAppSettings.GetValueInt("Whois.MaxRedirectNetwork", 2);
         Whois.NetServer = MyXmlAppSettings.GetValueString("Whois.NetServer", "IANA");
         Whois.NetServerFromDB = MyXmlAppSettings.GetValueBool("Whois.NetServerFromDB", false);
-        Whois.Encoding = MyXmlAppSettings.GetValueInt("Whois.Encoding", 2);
+        Whois.Encoding = MyXmlAppSettings.GetValueInt("Whois.Encoding", (int)Fnc.EWhoisEncoding.UTF8);
         // End Whois
         ///////////////////////////////////////////////////
         // Begin MailCheck

@@ -152,12 +152,12 @@ namespace eToolz
                 {
                     switch (cmbWhoisEncoding.SelectedIndex)
                     {
-                        case 0: sWhoisEncoding = "ASCII"; break;
-                        case 1: sWhoisEncoding = "ANSI"; break;
-                        case 2: sWhoisEncoding = "UTF8"; break;
-                        case 3: sWhoisEncoding = "UTF7"; break;
-                        case 4: sWhoisEncoding = "UNILE"; break;
-                        case 5: sWhoisEncoding = "UNIBE"; break;
+                        case (int)Fnc.EWhoisEncoding.ASCII: sWhoisEncoding = "ASCII"; break;
+                        case (int)Fnc.EWhoisEncoding.ANSI: sWhoisEncoding = "ANSI"; break;
+                        case (int)Fnc.EWhoisEncoding.UTF8: sWhoisEncoding = "UTF8"; break;
+                        case (int)Fnc.EWhoisEncoding.UTF7: sWhoisEncoding = "UTF7"; break;
+                        case (int)Fnc.EWhoisEncoding.UnicodeLittleEndian: sWhoisEncoding = "UNILE"; break;
+                        case (int)Fnc.EWhoisEncoding.UnicodeBigEndian: sWhoisEncoding = "UNIBE"; break;
                         default: sWhoisEncoding = "UTF8"; break;
                     }
                 }
