@@ -354,8 +354,8 @@ namespace eToolz
 		private void formAbout_Load(object sender, EventArgs e)
 		{
 			// Versionsinfos holen und VersionString vertürzen (Version 3.0.0.0 -> 3.0)
-			string sCurrentDir = (new FileInfo(Assembly.GetExecutingAssembly().Location)).FullName;
-			priv_FVI = FileVersionInfo.GetVersionInfo(sCurrentDir);
+			string sExeFile = (new FileInfo(Assembly.GetExecutingAssembly().Location)).FullName;
+			priv_FVI = FileVersionInfo.GetVersionInfo(sExeFile);
 			// eventuell choosed Font-Size --> linebreaks
 			int iFontSize;
 			// A non-numeric size text makes Convert throw, so the size falls back to 8.
@@ -657,8 +657,8 @@ img.languageflag { border:0; vertical-align:middle; margin-right:6px; }
 			else
 			{
 				ImageConverter ic = new ImageConverter();
-				string sStrB64IconMono = Convert.ToBase64String((byte[])ic.ConvertTo(Resources.about_lng_german, typeof(byte[])));
-				sIconB64Png = "data:image/png;base64," + sStrB64IconMono;
+				string sStrB64IconFlag = Convert.ToBase64String((byte[])ic.ConvertTo(Resources.about_lng_german, typeof(byte[])));
+				sIconB64Png = "data:image/png;base64," + sStrB64IconFlag;
 			}
 			sStrHtml += "<img src=\"" + sIconB64Png + "\" class=\"languageflag\">";
 			sStrHtml += "<b>" + priv_LanguageName + "</b>";

@@ -255,11 +255,11 @@ namespace eToolz
             this.Font = new Font(Lng.Str("General.Font.Name", "Tahoma"), FontSize);
 
             this.Text = Lng.Str("Config.Form.Title", "{0} einrichten", Application.ProductName);
-            string dummy = Lng.Str("Main.mnuLanguage", "Sprache");
+            string sLanguageLabel = Lng.Str("Main.mnuLanguage", "Sprache");
             // Translated labels get the English word appended, so "Sprache" becomes "Sprache /
             // Language:", while an English table gives just "Language:".
-            if( dummy != "Language" ) dummy += " / Language";
-            lblLanguage.Text = dummy + ":";
+            if( sLanguageLabel != "Language" ) sLanguageLabel += " / Language";
+            lblLanguage.Text = sLanguageLabel + ":";
             grpUserData.Text = Lng.Str("Config.grpUserData", "Speicherort für Benutzerdaten");
             lblUserDataDesc.Text = Lng.Str("Config.lblUserDataDesc", "Die Benutzerdaten umfassen alle Einstellungen, die im Programm vorgenommen werden und für jeden Benutzer individuell sein können.");
             rbUserDataAppData.Text = Lng.Str("Config.rbUserDataAppData", "Ordner für Anwendungsdaten des aktuellen Benutzers (empfohlen)");
