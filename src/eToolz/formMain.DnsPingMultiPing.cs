@@ -40,7 +40,7 @@ namespace eToolz
                 string sHostIP;
 
                 // DNS auflösen
-                string rIpAddress = "";
+                string sRecordValue = "";
                 Heijden.DNS.Resolver dnsResolver = HlpMain.UpdateSettings_DnsResolver();
                 Heijden.DNS.Response responseResult = null;
 
@@ -57,17 +57,17 @@ namespace eToolz
                             HlpMain.PrintRTFLine(rtfDns, Lng.Str("Main.Report.DNS.IPAddress", "IP-Adressen (A):"), Color.Blue, FontStyle.Bold);
                             for (int i = 0; i < responseResult.RecordsA.Length; i++)
                             {
-                                rIpAddress = responseResult.RecordsA[i].Address.ToString();
+                                sRecordValue = responseResult.RecordsA[i].Address.ToString();
                                 if (chkDnsResolve.Checked)
                                 {
                                     sHost = Fnc.ResolveHostOrIP(responseResult.RecordsA[i].Address.ToString());
                                     if (sHost != "")
                                     {
-                                        rIpAddress += " (" + sHost + ")";
+                                        sRecordValue += " (" + sHost + ")";
                                     }
                                 }
-                                string sIPAdressOrdinal = Lng.Str("Main.Report.DNS.IPAddress.Title", "  {0}. IP-Adresse:", (i + 1).ToString().PadLeft(2, ' ')) + " ";
-                                HlpMain.PrintRTFPairLine(rtfDns, sIPAdressOrdinal, rIpAddress, Color.Navy, Color.Black);
+                                string sOrdinalTitle = Lng.Str("Main.Report.DNS.IPAddress.Title", "  {0}. IP-Adresse:", (i + 1).ToString().PadLeft(2, ' ')) + " ";
+                                HlpMain.PrintRTFPairLine(rtfDns, sOrdinalTitle, sRecordValue, Color.Navy, Color.Black);
                             }
                         }
                     }
@@ -84,17 +84,17 @@ namespace eToolz
                             HlpMain.PrintRTFLine(rtfDns, Lng.Str("Main.Report.DNS.Hostname", "Hostnamen (PTR):"), Color.Blue, FontStyle.Bold);
                             for (int i = 0; i < responseResult.RecordsPTR.Length; i++)
                             {
-                                rIpAddress = responseResult.RecordsPTR[i].PTRDNAME;
+                                sRecordValue = responseResult.RecordsPTR[i].PTRDNAME;
                                 if (chkDnsResolve.Checked)
                                 {
                                     sHost = Fnc.ResolveHostOrIP(responseResult.RecordsPTR[i].PTRDNAME);
                                     if (sHost != "")
                                     {
-                                        rIpAddress += " (" + sHost + ")";
+                                        sRecordValue += " (" + sHost + ")";
                                     }
                                 }
-                                string sIPAdressOrdinal = Lng.Str("Main.Report.DNS.Hostname.Title", "  {0}. Hostname:", (i + 1).ToString().PadLeft(2, ' ')) + " ";
-                                HlpMain.PrintRTFPairLine(rtfDns, sIPAdressOrdinal, rIpAddress, Color.Navy, Color.Black);
+                                string sOrdinalTitle = Lng.Str("Main.Report.DNS.Hostname.Title", "  {0}. Hostname:", (i + 1).ToString().PadLeft(2, ' ')) + " ";
+                                HlpMain.PrintRTFPairLine(rtfDns, sOrdinalTitle, sRecordValue, Color.Navy, Color.Black);
                             }
                         }
                     }
@@ -113,17 +113,17 @@ namespace eToolz
                         HlpMain.PrintRTFLine(rtfDns, Lng.Str("Main.Report.DNS.Nameserver", "Nameserver (NS):"), Color.Blue, FontStyle.Bold);
                         for (int i = 0; i < responseResult.RecordsNS.Length; i++)
                         {
-                            rIpAddress = responseResult.RecordsNS[i].NSDNAME;
+                            sRecordValue = responseResult.RecordsNS[i].NSDNAME;
                             if (chkDnsResolve.Checked)
                             {
                                 sHost = Fnc.ResolveHostOrIP(responseResult.RecordsNS[i].NSDNAME);
                                 if (sHost != "")
                                 {
-                                    rIpAddress += " (" + sHost + ")";
+                                    sRecordValue += " (" + sHost + ")";
                                 }
                             }
-                            string sIPAdressOrdinal = Lng.Str("Main.Report.DNS.Nameserver.Title", "  {0}. Nameserver:", (i + 1).ToString().PadLeft(2, ' ')) + " ";
-                            HlpMain.PrintRTFPairLine(rtfDns, sIPAdressOrdinal, rIpAddress, Color.Navy, Color.Black);
+                            string sOrdinalTitle = Lng.Str("Main.Report.DNS.Nameserver.Title", "  {0}. Nameserver:", (i + 1).ToString().PadLeft(2, ' ')) + " ";
+                            HlpMain.PrintRTFPairLine(rtfDns, sOrdinalTitle, sRecordValue, Color.Navy, Color.Black);
                         }
                     }
 
@@ -137,18 +137,18 @@ namespace eToolz
                         HlpMain.PrintRTFLine(rtfDns, Lng.Str("Main.Report.DNS.MXServer", "Mail-Exchange Server (MX):"), Color.Blue, FontStyle.Bold);
                         for (int i = 0; i < responseResult.RecordsMX.Length; i++)
                         {
-                            rIpAddress = responseResult.RecordsMX[i].EXCHANGE;
+                            sRecordValue = responseResult.RecordsMX[i].EXCHANGE;
                             if (chkDnsResolve.Checked)
                             {
                                 sHost = Fnc.ResolveHostOrIP(responseResult.RecordsMX[i].EXCHANGE);
                                 if (sHost != "")
                                 {
-                                    rIpAddress += " (" + sHost + ")";
+                                    sRecordValue += " (" + sHost + ")";
                                 }
-                                rIpAddress += Lng.Str("Main.Report.DNS.MXServer.Pref", ", Pref={0}", responseResult.RecordsMX[i].PREFERENCE.ToString());
+                                sRecordValue += Lng.Str("Main.Report.DNS.MXServer.Pref", ", Pref={0}", responseResult.RecordsMX[i].PREFERENCE.ToString());
                             }
-                            string sIPAdressOrdinal = Lng.Str("Main.Report.DNS.MXServer.Title", "  {0}. MX-Server:", (i + 1).ToString().PadLeft(2, ' ')) + " ";
-                            HlpMain.PrintRTFPairLine(rtfDns, sIPAdressOrdinal, rIpAddress, Color.Navy, Color.Black);
+                            string sOrdinalTitle = Lng.Str("Main.Report.DNS.MXServer.Title", "  {0}. MX-Server:", (i + 1).ToString().PadLeft(2, ' ')) + " ";
+                            HlpMain.PrintRTFPairLine(rtfDns, sOrdinalTitle, sRecordValue, Color.Navy, Color.Black);
                         }
                     }
 
@@ -161,8 +161,8 @@ namespace eToolz
                         HlpMain.PrintRTFLine(rtfDns, Lng.Str("Main.Report.DNS.Text", "Text-Einträge (TXT):"), Color.Blue, FontStyle.Bold);
                         for (int i = 0; i < responseResult.RecordsTXT.Length; i++)
                         {
-                            string sIPAdressOrdinal = Lng.Str("Main.Report.DNS.Text.Title", "  {0}. Text-Eintrag:", (i + 1).ToString().PadLeft(2, ' ')) + " ";
-                            HlpMain.PrintRTFPairLine(rtfDns, sIPAdressOrdinal, responseResult.RecordsTXT[i].TXT, Color.Navy, Color.Black);
+                            string sOrdinalTitle = Lng.Str("Main.Report.DNS.Text.Title", "  {0}. Text-Eintrag:", (i + 1).ToString().PadLeft(2, ' ')) + " ";
+                            HlpMain.PrintRTFPairLine(rtfDns, sOrdinalTitle, responseResult.RecordsTXT[i].TXT, Color.Navy, Color.Black);
                         }
                     }
 
@@ -175,36 +175,36 @@ namespace eToolz
                         HlpMain.PrintRTFLine(rtfDns, Lng.Str("Main.Report.DNS.SOA", "Start of Authority / Autoritätsursprung (SOA):"), Color.Blue, FontStyle.Bold);
                         for (int i = 0; i < responseResult.RecordsSOA.Length; i++)
                         {
-                            rIpAddress = responseResult.RecordsSOA[i].MNAME;
+                            sRecordValue = responseResult.RecordsSOA[i].MNAME;
                             if (chkDnsResolve.Checked)
                             {
                                 sHost = Fnc.ResolveHostOrIP(responseResult.RecordsSOA[i].MNAME);
                                 if (sHost != "")
                                 {
-                                    rIpAddress += " (" + sHost + ")";
+                                    sRecordValue += " (" + sHost + ")";
                                 }
                             }
-                            HlpMain.PrintRTFPairLine(rtfDns, Lng.Str("Main.Report.DNS.SOA.Server.Title", "  Servername:     "), rIpAddress, Color.Navy, Color.Black);
+                            HlpMain.PrintRTFPairLine(rtfDns, Lng.Str("Main.Report.DNS.SOA.Server.Title", "  Servername:     "), sRecordValue, Color.Navy, Color.Black);
 
-                            rIpAddress = responseResult.RecordsSOA[i].RNAME;
+                            sRecordValue = responseResult.RecordsSOA[i].RNAME;
                             try
                             {
                                 sHost = Fnc.ExtractDomain(responseResult.RecordsSOA[i].RNAME);
-                                rIpAddress = rIpAddress + " <mailto:" + responseResult.RecordsSOA[i].RNAME.Substring(0, responseResult.RecordsSOA[i].RNAME.Length - sHost.Length - 1) + "@" + sHost + ">";
+                                sRecordValue = sRecordValue + " <mailto:" + responseResult.RecordsSOA[i].RNAME.Substring(0, responseResult.RecordsSOA[i].RNAME.Length - sHost.Length - 1) + "@" + sHost + ">";
                             }
                             catch
                             {
                             }
-                            HlpMain.PrintRTFPairLine(rtfDns, Lng.Str("Main.Report.DNS.SOA.RName.Title", "  Kontaktadresse: "), rIpAddress, Color.Navy, Color.Black);
+                            HlpMain.PrintRTFPairLine(rtfDns, Lng.Str("Main.Report.DNS.SOA.RName.Title", "  Kontaktadresse: "), sRecordValue, Color.Navy, Color.Black);
                             HlpMain.PrintRTFPairLine(rtfDns, Lng.Str("Main.Report.DNS.SOA.Serial.Title", "  Seriennummer:   "), responseResult.RecordsSOA[i].SERIAL.ToString(), Color.Navy, Color.Black);
-                            rIpAddress = Lng.Str("Main.Report.DNS.SOA.Expire.Value", "{0} Sekunden ({1})", responseResult.RecordsSOA[i].EXPIRE.ToString("#,##0").PadLeft(10, ' ') + '\0' + TimeSpan.FromSeconds(responseResult.RecordsSOA[i].EXPIRE).ToString());
-                            HlpMain.PrintRTFPairLine(rtfDns, Lng.Str("Main.Report.DNS.SOA.Expire.Title", "  Ablauf:         "), rIpAddress, Color.Navy, Color.Black);
-                            rIpAddress = Lng.Str("Main.Report.DNS.SOA.Refresh.Value", "{0} Sekunden ({1})", responseResult.RecordsSOA[i].REFRESH.ToString("#,##0").PadLeft(10, ' ') + '\0' + TimeSpan.FromSeconds(responseResult.RecordsSOA[i].REFRESH).ToString());
-                            HlpMain.PrintRTFPairLine(rtfDns, Lng.Str("Main.Report.DNS.SOA.Refresh.Title", "  Aktualisierung: "), rIpAddress, Color.Navy, Color.Black);
-                            rIpAddress = Lng.Str("Main.Report.DNS.SOA.Retry.Value", "{0} Sekunden ({1})", responseResult.RecordsSOA[i].RETRY.ToString("#,##0").PadLeft(10, ' ') + '\0' + TimeSpan.FromSeconds(responseResult.RecordsSOA[i].RETRY).ToString());
-                            HlpMain.PrintRTFPairLine(rtfDns, Lng.Str("Main.Report.DNS.SOA.Retry.Title", "  Wiederholung:   "), rIpAddress, Color.Navy, Color.Black);
-                            rIpAddress = Lng.Str("Main.Report.DNS.SOA.MinTTL.Value", "{0} Sekunden ({1})", responseResult.RecordsSOA[i].MINIMUM.ToString("#,##0").PadLeft(10, ' ') + '\0' + TimeSpan.FromSeconds(responseResult.RecordsSOA[i].MINIMUM).ToString());
-                            HlpMain.PrintRTFPairLine(rtfDns, Lng.Str("Main.Report.DNS.SOA.MinTTL.Title", "  Minimale TTL:   "), rIpAddress, Color.Navy, Color.Black);
+                            sRecordValue = Lng.Str("Main.Report.DNS.SOA.Expire.Value", "{0} Sekunden ({1})", responseResult.RecordsSOA[i].EXPIRE.ToString("#,##0").PadLeft(10, ' ') + '\0' + TimeSpan.FromSeconds(responseResult.RecordsSOA[i].EXPIRE).ToString());
+                            HlpMain.PrintRTFPairLine(rtfDns, Lng.Str("Main.Report.DNS.SOA.Expire.Title", "  Ablauf:         "), sRecordValue, Color.Navy, Color.Black);
+                            sRecordValue = Lng.Str("Main.Report.DNS.SOA.Refresh.Value", "{0} Sekunden ({1})", responseResult.RecordsSOA[i].REFRESH.ToString("#,##0").PadLeft(10, ' ') + '\0' + TimeSpan.FromSeconds(responseResult.RecordsSOA[i].REFRESH).ToString());
+                            HlpMain.PrintRTFPairLine(rtfDns, Lng.Str("Main.Report.DNS.SOA.Refresh.Title", "  Aktualisierung: "), sRecordValue, Color.Navy, Color.Black);
+                            sRecordValue = Lng.Str("Main.Report.DNS.SOA.Retry.Value", "{0} Sekunden ({1})", responseResult.RecordsSOA[i].RETRY.ToString("#,##0").PadLeft(10, ' ') + '\0' + TimeSpan.FromSeconds(responseResult.RecordsSOA[i].RETRY).ToString());
+                            HlpMain.PrintRTFPairLine(rtfDns, Lng.Str("Main.Report.DNS.SOA.Retry.Title", "  Wiederholung:   "), sRecordValue, Color.Navy, Color.Black);
+                            sRecordValue = Lng.Str("Main.Report.DNS.SOA.MinTTL.Value", "{0} Sekunden ({1})", responseResult.RecordsSOA[i].MINIMUM.ToString("#,##0").PadLeft(10, ' ') + '\0' + TimeSpan.FromSeconds(responseResult.RecordsSOA[i].MINIMUM).ToString());
+                            HlpMain.PrintRTFPairLine(rtfDns, Lng.Str("Main.Report.DNS.SOA.MinTTL.Title", "  Minimale TTL:   "), sRecordValue, Color.Navy, Color.Black);
                         }
                     }
                 }

@@ -85,7 +85,7 @@ namespace eToolz
                     HlpMain.PrintRTFLine(rtfHttpHead, "");
                     HlpMain.PrintRTFLine(rtfHttpHead, Lng.Str("Main.Report.HttpHead.Start", "Sende die URL mit der Methode \"{0}\" an den Host \"{1}\" (Port {2}):", cmbHttpHeadCommand.Text + '\0' + _sHost + '\0' + _url.Port.ToString()), Color.Purple);
                     HlpMain.PrintRTFLine(rtfHttpHead, "");
-                    DateTime _Stoptime1 = DateTime.Now;
+                    DateTime _dtRequestStart = DateTime.Now;
 
                     // fetch URL and save response headers
                     var _webHelper = new HttpGetAsync();
@@ -112,7 +112,7 @@ namespace eToolz
                         return;
                     }
 
-                    var _responseTime = DateTime.Now - _Stoptime1;
+                    var _responseTime = DateTime.Now - _dtRequestStart;
 
                     // print more/resolved information
 

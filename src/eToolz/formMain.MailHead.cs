@@ -47,32 +47,32 @@ namespace eToolz
 				string decoded = "";
 				foreach(string mailheaderline in priv_MailHead.MailHeader.FormattedLines)
 				{
-					string[] arrMSH = mailheaderline.Split(splitchars, 2);
-					if (arrMSH.Length != 2)
+					string[] arrNameValue = mailheaderline.Split(splitchars, 2);
+					if (arrNameValue.Length != 2)
 					{
 						HlpMain.PrintRTFLine(rtfMailHead, mailheaderline, Color.Black);
 						continue;
 					}
 						
-					arrMSH[0] = arrMSH[0].Trim();
-					arrMSH[1] = arrMSH[1].Trim();
-					decoded = MailHead.DecodeHeaderLine(arrMSH[1]);
+					arrNameValue[0] = arrNameValue[0].Trim();
+					arrNameValue[1] = arrNameValue[1].Trim();
+					decoded = MailHead.DecodeHeaderLine(arrNameValue[1]);
 					
-					HlpMain.PrintRTFPairLine(rtfMailHead, "  " + arrMSH[0].Trim() + ": ", arrMSH[1], Color.Navy, Color.Black);
-					if (arrMSH[0].ToLowerInvariant() == "date")
+					HlpMain.PrintRTFPairLine(rtfMailHead, "  " + arrNameValue[0].Trim() + ": ", arrNameValue[1], Color.Navy, Color.Black);
+					if (arrNameValue[0].ToLowerInvariant() == "date")
 					{
-						DateTime parseddate = Fnc.Rfc2822DateToDateTimeUtc(arrMSH[1], DateTime.FromFileTimeUtc(0));
+						DateTime parseddate = Fnc.Rfc2822DateToDateTimeUtc(arrNameValue[1], DateTime.FromFileTimeUtc(0));
 						if (parseddate != DateTime.FromFileTimeUtc(0))
 						{
-							HlpMain.PrintRTFPairLine(rtfMailHead, "  " + arrMSH[0].Trim() +
+							HlpMain.PrintRTFPairLine(rtfMailHead, "  " + arrNameValue[0].Trim() +
                                 " (" + Lng.Str("Main.Report.MailHead.Header.Formatted", "formatiert") + "): ", 
                                 parseddate.ToShortDateString() + " " + parseddate.ToLongTimeString() + " (UTC)", Color.Navy, Color.Black);
 						}
 					}
 
-					if (arrMSH[1] != decoded)
+					if (arrNameValue[1] != decoded)
 					{
-						HlpMain.PrintRTFPairLine(rtfMailHead, "  " + arrMSH[0].Trim() +
+						HlpMain.PrintRTFPairLine(rtfMailHead, "  " + arrNameValue[0].Trim() +
                             " (" + Lng.Str("Main.Report.MailHead.Header.Decoded", "dekodiert") + "): ", 
                             decoded, Color.Navy, Color.Black);
 					}
@@ -91,41 +91,41 @@ namespace eToolz
 				bool havemsg = false;
 
 				// Received Overview
-				for (int e2 = (priv_MailHead.MailHeader.ParsedLines.Length - 1); e2 >= 0; e2--)
+				for (int iLine = (priv_MailHead.MailHeader.ParsedLines.Length - 1); iLine >= 0; iLine--)
 				{
 					i++;
 					HlpMain.PrintRTFLine(rtfMailHead, Lng.Str("Main.Report.MailHead.RcvOverview.Number", "  {0}. Eintrag (Zeile {1}):", 
-                        i.ToString().PadLeft(2, ' ') + '\0' + (e2 + 1).ToString()), Color.Navy, FontStyle.Bold);
+                        i.ToString().PadLeft(2, ' ') + '\0' + (iLine + 1).ToString()), Color.Navy, FontStyle.Bold);
 					
 					HlpMain.PrintRTFText(rtfMailHead, Lng.Str("Main.Report.MailHead.RcvOverview.SentFrom", "      Gesendet von:  "),
 						Color.Navy);
-					if (priv_MailHead.MailHeader.ParsedLines[e2].Client == "")
+					if (priv_MailHead.MailHeader.ParsedLines[iLine].Client == "")
 					{
 						HlpMain.PrintRTFLine(rtfMailHead, Lng.Str("Main.Report.MailHead.NotAvailable", "(nicht verfügbar)"),
 							Color.Gray);
 					}
 					else
 					{
-						HlpMain.PrintRTFLine(rtfMailHead, priv_MailHead.MailHeader.ParsedLines[e2].Client, 
+						HlpMain.PrintRTFLine(rtfMailHead, priv_MailHead.MailHeader.ParsedLines[iLine].Client, 
 							Color.Black);
 					}
 					
 					HlpMain.PrintRTFText(rtfMailHead, Lng.Str("Main.Report.MailHead.RcvOverview.RcvFrom", "      Empfangen von: "), 
 						Color.Navy);
-					if (priv_MailHead.MailHeader.ParsedLines[e2].Server == "")
+					if (priv_MailHead.MailHeader.ParsedLines[iLine].Server == "")
 					{
 						HlpMain.PrintRTFLine(rtfMailHead, Lng.Str("Main.Report.MailHead.NotAvailable", "(nicht verfügbar)"),
 							Color.Gray);
 					}
 					else
 					{
-						HlpMain.PrintRTFLine(rtfMailHead, priv_MailHead.MailHeader.ParsedLines[e2].Server, 
+						HlpMain.PrintRTFLine(rtfMailHead, priv_MailHead.MailHeader.ParsedLines[iLine].Server, 
 							Color.Black);
 					}
 					
 					HlpMain.PrintRTFText(rtfMailHead, Lng.Str("Main.Report.MailHead.RcvOverview.RcvTime", "      Empfangszeit:  "),
 						Color.Navy);
-					if (priv_MailHead.MailHeader.ParsedLines[e2].DateUtc == DateTime.FromFileTimeUtc(0))
+					if (priv_MailHead.MailHeader.ParsedLines[iLine].DateUtc == DateTime.FromFileTimeUtc(0))
 					{
 						HlpMain.PrintRTFLine(rtfMailHead, Lng.Str("Main.Report.MailHead.NotAvailable", "(nicht verfügbar)"),
                             Color.Gray);
@@ -133,20 +133,20 @@ namespace eToolz
 					else
 					{
 						HlpMain.PrintRTFLine(rtfMailHead, 
-							priv_MailHead.MailHeader.ParsedLines[e2].DateUtc.ToShortDateString() + " " + 
-							priv_MailHead.MailHeader.ParsedLines[e2].DateUtc.ToLongTimeString() + " (UTC)", 
+							priv_MailHead.MailHeader.ParsedLines[iLine].DateUtc.ToShortDateString() + " " + 
+							priv_MailHead.MailHeader.ParsedLines[iLine].DateUtc.ToLongTimeString() + " (UTC)", 
 							Color.Black);
 					}
 					
 					HlpMain.PrintRTFText(rtfMailHead, Lng.Str("Main.Report.MailHead.RcvOverview.Duration", "      Zustelldauer:  "),
 						Color.Navy);
-					if (priv_MailHead.MailHeader.ParsedLines[e2].IsOwnProvider)
+					if (priv_MailHead.MailHeader.ParsedLines[iLine].IsOwnProvider)
 					{
 						HlpMain.PrintRTFLine(rtfMailHead, "---", Color.Gray);
 					}
 					else
 					{
-						HlpMain.PrintRTFLine(rtfMailHead, priv_MailHead.MailHeader.ParsedLines[e2].Duration.ToString(), 
+						HlpMain.PrintRTFLine(rtfMailHead, priv_MailHead.MailHeader.ParsedLines[iLine].Duration.ToString(), 
 							Color.Black);
 					}
 				}
@@ -161,7 +161,7 @@ namespace eToolz
                     Color.Blue, FontStyle.Bold);
 
 				i = 0;
-				for (int e2 = (priv_MailHead.MailHeader.ParsedLines.Length - 1); e2 >= 0; e2--)
+				for (int iLine = (priv_MailHead.MailHeader.ParsedLines.Length - 1); iLine >= 0; iLine--)
 				{
 					i++;
 					havemsg = false;
@@ -169,63 +169,63 @@ namespace eToolz
 					if (i > 1) HlpMain.PrintRTFLine(rtfMailHead, "");
 
 					HlpMain.PrintRTFLine(rtfMailHead, Lng.Str("Main.Report.MailHead.RcvDetail.Number", "  {0}. Eintrag (Zeile {1}):", 
-                        i.ToString().PadLeft(2, ' ') + '\0' + (e2 + 1).ToString()), Color.Navy, FontStyle.Bold);
+                        i.ToString().PadLeft(2, ' ') + '\0' + (iLine + 1).ToString()), Color.Navy, FontStyle.Bold);
 					
 					HlpMain.PrintRTFPairLine(rtfMailHead, Lng.Str("Main.Report.MailHead.RcvDetail.Original", "      Originalzeile:   "), 
-						priv_MailHead.MailHeader.ReceivedLines[e2], Color.Navy, Color.Black);
+						priv_MailHead.MailHeader.ReceivedLines[iLine], Color.Navy, Color.Black);
 
 					HlpMain.PrintRTFText(rtfMailHead, Lng.Str("Main.Report.MailHead.RcvDetail.Sender", "      Absender:        "), 
 						Color.Navy);
-					if (priv_MailHead.MailHeader.ParsedLines[e2].Client != "")
+					if (priv_MailHead.MailHeader.ParsedLines[iLine].Client != "")
 					{
-						HlpMain.PrintRTFLine(rtfMailHead, priv_MailHead.MailHeader.ParsedLines[e2].Client, Color.Black);
+						HlpMain.PrintRTFLine(rtfMailHead, priv_MailHead.MailHeader.ParsedLines[iLine].Client, Color.Black);
 					}
 					else
 					{
 						HlpMain.PrintRTFLine(rtfMailHead, Lng.Str("Main.Report.MailHead.NotAvailable", "(nicht verfügbar)"),
                             Color.Gray);
 					}
-					if (priv_MailHead.MailHeader.ParsedLines[e2].ClientIP != "")
+					if (priv_MailHead.MailHeader.ParsedLines[iLine].ClientIP != "")
 					{
 						HlpMain.PrintRTFPairLine(rtfMailHead, Lng.Str("Main.Report.MailHead.RcvDetail.SenderIP", "      Absender (IP):   "), 
-							priv_MailHead.MailHeader.ParsedLines[e2].ClientIP, Color.Navy, Color.Black);
+							priv_MailHead.MailHeader.ParsedLines[iLine].ClientIP, Color.Navy, Color.Black);
 					}
-					if (priv_MailHead.MailHeader.ParsedLines[e2].From != "")
+					if (priv_MailHead.MailHeader.ParsedLines[iLine].From != "")
 					{
 						HlpMain.PrintRTFPairLine(rtfMailHead, Lng.Str("Main.Report.MailHead.RcvDetail.SenderFrom", "      Absender (from): "), 
-							priv_MailHead.MailHeader.ParsedLines[e2].From, Color.Navy, Color.Black);
+							priv_MailHead.MailHeader.ParsedLines[iLine].From, Color.Navy, Color.Black);
 					}
-					if (priv_MailHead.MailHeader.ParsedLines[e2].Helo != "")
+					if (priv_MailHead.MailHeader.ParsedLines[iLine].Helo != "")
 					{
 						HlpMain.PrintRTFPairLine(rtfMailHead, Lng.Str("Main.Report.MailHead.RcvDetail.SenderHelo", "      Absender (HELO): "), 
-							priv_MailHead.MailHeader.ParsedLines[e2].Helo, Color.Navy, Color.Black);
+							priv_MailHead.MailHeader.ParsedLines[iLine].Helo, Color.Navy, Color.Black);
 					}
-					if (priv_MailHead.MailHeader.ParsedLines[e2].EnvelopeSender != "")
+					if (priv_MailHead.MailHeader.ParsedLines[iLine].EnvelopeSender != "")
 					{
 						HlpMain.PrintRTFPairLine(rtfMailHead, "      Envelope-Sender: ", 
-							priv_MailHead.MailHeader.ParsedLines[e2].EnvelopeSender, Color.Navy, Color.Black);
+							priv_MailHead.MailHeader.ParsedLines[iLine].EnvelopeSender, Color.Navy, Color.Black);
 					}
 					
 					HlpMain.PrintRTFText(rtfMailHead, Lng.Str("Main.Report.MailHead.RcvDetail.Received", "      Empfangen von:   "), 
 						Color.Navy);
-					if (priv_MailHead.MailHeader.ParsedLines[e2].Server != "")
+					if (priv_MailHead.MailHeader.ParsedLines[iLine].Server != "")
 					{
-						HlpMain.PrintRTFLine(rtfMailHead, priv_MailHead.MailHeader.ParsedLines[e2].Server, Color.Black);
+						HlpMain.PrintRTFLine(rtfMailHead, priv_MailHead.MailHeader.ParsedLines[iLine].Server, Color.Black);
 					}
 					else
 					{
 						HlpMain.PrintRTFLine(rtfMailHead, Lng.Str("Main.Report.MailHead.NotAvailable", "(nicht verfügbar)"), 
 							Color.Gray);
 					}
-					if (priv_MailHead.MailHeader.ParsedLines[e2].For != "")
+					if (priv_MailHead.MailHeader.ParsedLines[iLine].For != "")
 					{
 						HlpMain.PrintRTFPairLine(rtfMailHead, Lng.Str("Main.Report.MailHead.RcvDetail.ReceivedFor", "      Empfangen für:   "), 
-							priv_MailHead.MailHeader.ParsedLines[e2].For, Color.Navy, Color.Black);
+							priv_MailHead.MailHeader.ParsedLines[iLine].For, Color.Navy, Color.Black);
 					}
 					
 					HlpMain.PrintRTFText(rtfMailHead, Lng.Str("Main.Report.MailHead.RcvDetail.ReceivedTime", "      Empfangszeit:    "), 
 						Color.Navy);
-					if (priv_MailHead.MailHeader.ParsedLines[e2].DateUtc == DateTime.FromFileTimeUtc(0))
+					if (priv_MailHead.MailHeader.ParsedLines[iLine].DateUtc == DateTime.FromFileTimeUtc(0))
 					{
 						HlpMain.PrintRTFLine(rtfMailHead, Lng.Str("Main.Report.MailHead.RcvDetail.ReceivedTime.Invalid", "(nicht verfügbar oder ungültig)"), 
 							Color.Firebrick);
@@ -233,73 +233,73 @@ namespace eToolz
 					else
 					{
 						HlpMain.PrintRTFLine(rtfMailHead, 
-							priv_MailHead.MailHeader.ParsedLines[e2].DateUtc.ToShortDateString() + " " +
-							priv_MailHead.MailHeader.ParsedLines[e2].DateUtc.ToLongTimeString() + " (UTC)", 
+							priv_MailHead.MailHeader.ParsedLines[iLine].DateUtc.ToShortDateString() + " " +
+							priv_MailHead.MailHeader.ParsedLines[iLine].DateUtc.ToLongTimeString() + " (UTC)", 
 							Color.Black);
 					}
 					
 					HlpMain.PrintRTFText(rtfMailHead, Lng.Str("Main.Report.MailHead.RcvDetail.ReceivedDuration", "      Zustelldauer:    "), 
 						Color.Navy);
-					if (priv_MailHead.MailHeader.ParsedLines[e2].IsOwnProvider)
+					if (priv_MailHead.MailHeader.ParsedLines[iLine].IsOwnProvider)
 					{
 						HlpMain.PrintRTFLine(rtfMailHead, "---", Color.Gray);
 					}
 					else
 					{
-						HlpMain.PrintRTFLine(rtfMailHead, priv_MailHead.MailHeader.ParsedLines[e2].Duration.ToString(), 
+						HlpMain.PrintRTFLine(rtfMailHead, priv_MailHead.MailHeader.ParsedLines[iLine].Duration.ToString(), 
 							Color.Black);
 					}
 					
 					HlpMain.PrintRTFLine(rtfMailHead, Lng.Str("Main.Report.MailHead.RcvDetail.Analysis.Title", "      Analyse:"), 
 						Color.Navy, FontStyle.Bold | FontStyle.Italic);
-					if (priv_MailHead.MailHeader.ParsedLines[e2].IsOwnProvider)
+					if (priv_MailHead.MailHeader.ParsedLines[iLine].IsOwnProvider)
 					{
 						HlpMain.PrintRTFLine(rtfMailHead, Lng.Str("Main.Report.MailHead.RcvDetail.Analysis.Provider", "        Dieser Eintrag wurde vom Mailserver des Empfängers erstellt."), 
 							Color.Green);
 						havemsg = true;
 					}
-					if (priv_MailHead.MailHeader.ParsedLines[e2].IsLocalIPAddress)
+					if (priv_MailHead.MailHeader.ParsedLines[iLine].IsLocalIPAddress)
 					{
 						HlpMain.PrintRTFLine(rtfMailHead, Lng.Str("Main.Report.MailHead.RcvDetail.Analysis.LocalIP", "        Der Absender hat eine lokale IP-Adresse."), 
 							Color.Blue);
 						havemsg = true;
 					}
-					if (priv_MailHead.MailHeader.ParsedLines[e2].IsPrivateNetwork)
+					if (priv_MailHead.MailHeader.ParsedLines[iLine].IsPrivateNetwork)
 					{
 						HlpMain.PrintRTFLine(rtfMailHead, Lng.Str("Main.Report.MailHead.RcvDetail.Analysis.PrivNet", "        Der Absender oder Empfänger ist in einem privaten Netzwerk."), 
 							Color.Blue);
 						havemsg = true;
 					}
-					if (priv_MailHead.MailHeader.ParsedLines[e2].FromIPForged)
+					if (priv_MailHead.MailHeader.ParsedLines[iLine].FromIPForged)
 					{
 						HlpMain.PrintRTFLine(rtfMailHead, Lng.Str("Main.Report.MailHead.RcvDetail.Analysis.FromIPForged", "        Der Absender ist möglicheweise gefälscht."), 
 							Color.DarkGoldenrod);
 						HlpMain.PrintRTFLine(rtfMailHead, 
-							Lng.Str("Main.Report.MailHead.RcvDetail.Analysis.FromIPForged.Info", "          Die IP-Adresse in \"from\" ({0}) entspricht nicht der Client-IP ({1}).", priv_MailHead.MailHeader.ParsedLines[e2].From + '\0' + priv_MailHead.MailHeader.ParsedLines[e2].ClientIP),
+							Lng.Str("Main.Report.MailHead.RcvDetail.Analysis.FromIPForged.Info", "          Die IP-Adresse in \"from\" ({0}) entspricht nicht der Client-IP ({1}).", priv_MailHead.MailHeader.ParsedLines[iLine].From + '\0' + priv_MailHead.MailHeader.ParsedLines[iLine].ClientIP),
                             Color.Gray,
 							FontStyle.Italic);
 						havemsg = true;
 					}
-					else if (priv_MailHead.MailHeader.ParsedLines[e2].FromHostForged)
+					else if (priv_MailHead.MailHeader.ParsedLines[iLine].FromHostForged)
 					{
 						HlpMain.PrintRTFLine(rtfMailHead, Lng.Str("Main.Report.MailHead.RcvDetail.Analysis.FromHostForged", "        Der Absender ist möglicheweise gefälscht."), 
 							Color.DarkGoldenrod);
 						HlpMain.PrintRTFLine(rtfMailHead, 
-							Lng.Str("Main.Report.MailHead.RcvDetail.Analysis.FromHostForged.Info", "          Der Hostname in \"from\" ({0}) entspricht nicht dem Client-Hostnamen ({1}).", priv_MailHead.MailHeader.ParsedLines[e2].From + '\0' + priv_MailHead.MailHeader.ParsedLines[e2].ClientHost),
+							Lng.Str("Main.Report.MailHead.RcvDetail.Analysis.FromHostForged.Info", "          Der Hostname in \"from\" ({0}) entspricht nicht dem Client-Hostnamen ({1}).", priv_MailHead.MailHeader.ParsedLines[iLine].From + '\0' + priv_MailHead.MailHeader.ParsedLines[iLine].ClientHost),
 							Color.Gray,
 							FontStyle.Italic);
 						havemsg = true;
 					}
-					if (!priv_MailHead.MailHeader.ParsedLines[e2].IsOwnProvider)
+					if (!priv_MailHead.MailHeader.ParsedLines[iLine].IsOwnProvider)
 					{
 						havemsg = true;
-						if (priv_MailHead.MailHeader.ParsedLines[e2].DomainNamesAvailable)
+						if (priv_MailHead.MailHeader.ParsedLines[iLine].DomainNamesAvailable)
 						{
-							if (priv_MailHead.MailHeader.ParsedLines[e2].DomainNamesMatch)
+							if (priv_MailHead.MailHeader.ParsedLines[iLine].DomainNamesMatch)
 							{
-								if (priv_MailHead.MailHeader.ParsedLines[e2].HostNamesAvailable)
+								if (priv_MailHead.MailHeader.ParsedLines[iLine].HostNamesAvailable)
 								{
-									if (priv_MailHead.MailHeader.ParsedLines[e2].HostNamesMatch)
+									if (priv_MailHead.MailHeader.ParsedLines[iLine].HostNamesMatch)
 									{
 										HlpMain.PrintRTFLine(rtfMailHead, 
 											Lng.Str("Main.Report.MailHead.RcvDetail.Analysis.HostMatch", "        Die Hostnamen stimmen überein."), 
@@ -312,7 +312,7 @@ namespace eToolz
 										HlpMain.PrintRTFLine(rtfMailHead, Lng.Str("Main.Report.MailHead.RcvDetail.Analysis.HostNotMatch", "        Die Hostnamen stimmen nicht überein."), 
 											Color.DarkGoldenrod);
 										HlpMain.PrintRTFLine(rtfMailHead, 
-											Lng.Str("Main.Report.MailHead.RcvDetail.Analysis.HostNotMatch.Info", "          Der Empfänger dieses Eintrages ({0}) sollte\\w          dem Absender des nächsten Eintrages ({1}) entsprechen.\\w          Dies kann u.a. an einer Übersetzung von einer privaten in eine öffentliche IP liegen (NAT).", priv_MailHead.MailHeader.ParsedLines[e2].ServerHostName + '\0' + priv_MailHead.MailHeader.ParsedLines[e2].ClientHostName), 
+											Lng.Str("Main.Report.MailHead.RcvDetail.Analysis.HostNotMatch.Info", "          Der Empfänger dieses Eintrages ({0}) sollte\\w          dem Absender des nächsten Eintrages ({1}) entsprechen.\\w          Dies kann u.a. an einer Übersetzung von einer privaten in eine öffentliche IP liegen (NAT).", priv_MailHead.MailHeader.ParsedLines[iLine].ServerHostName + '\0' + priv_MailHead.MailHeader.ParsedLines[iLine].ClientHostName), 
 											Color.Gray,
 											FontStyle.Italic);
 									}
@@ -328,7 +328,7 @@ namespace eToolz
 								HlpMain.PrintRTFLine(rtfMailHead, Lng.Str("Main.Report.MailHead.RcvDetail.Analysis.DomainNotMatch", "        Die Domainnamen stimmen nicht überein."), 
 									Color.DarkGoldenrod);
 								HlpMain.PrintRTFLine(rtfMailHead, 
-									Lng.Str("Main.Report.MailHead.RcvDetail.Analysis.DomainNotMatch.Info", "          Die Empfänger-Domain dieses Eintrages ({0}) sollte\\w          der Absender-Domain des nächsten Eintrages ({1}) entsprechen.\\w          Dies kann u.a. an einer Übersetzung von einer privaten in eine öffentliche IP liegen (NAT).", priv_MailHead.MailHeader.ParsedLines[e2].ServerDomainName + '\0' + priv_MailHead.MailHeader.ParsedLines[e2].ClientDomainName), 
+									Lng.Str("Main.Report.MailHead.RcvDetail.Analysis.DomainNotMatch.Info", "          Die Empfänger-Domain dieses Eintrages ({0}) sollte\\w          der Absender-Domain des nächsten Eintrages ({1}) entsprechen.\\w          Dies kann u.a. an einer Übersetzung von einer privaten in eine öffentliche IP liegen (NAT).", priv_MailHead.MailHeader.ParsedLines[iLine].ServerDomainName + '\0' + priv_MailHead.MailHeader.ParsedLines[iLine].ClientDomainName), 
 									Color.Gray,
 									FontStyle.Italic);
 							}
@@ -339,13 +339,13 @@ namespace eToolz
 								Color.DarkGoldenrod);
 						}
 					}
-					if (priv_MailHead.MailHeader.ParsedLines[e2].Duration > new TimeSpan(0, 10, 0))
+					if (priv_MailHead.MailHeader.ParsedLines[iLine].Duration > new TimeSpan(0, 10, 0))
 					{
 						HlpMain.PrintRTFLine(rtfMailHead, Lng.Str("Main.Report.MailHead.RcvDetail.Analysis.DurationLongPos", "        Die Zustellungszeit weicht um mehr als 10 Minuten ab oder eine Datumsangabe ist falsch."), 
 							Color.DarkGoldenrod);
 						havemsg = true;
 					}
-					else if (priv_MailHead.MailHeader.ParsedLines[e2].Duration < -new TimeSpan(0, 10, 0))
+					else if (priv_MailHead.MailHeader.ParsedLines[iLine].Duration < -new TimeSpan(0, 10, 0))
 					{
 						HlpMain.PrintRTFLine(rtfMailHead, Lng.Str("Main.Report.MailHead.RcvDetail.Analysis.DurationLongNeg", "        Die Zustellungszeit weicht um mehr als 10 Minuten ab oder eine Datumsangabe ist falsch."), 
 							Color.DarkGoldenrod);

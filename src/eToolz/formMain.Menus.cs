@@ -244,15 +244,15 @@ namespace eToolz
 			}
 			ToolStrip toolstrip = (sender as ContextMenuStrip).SourceControl as ToolStrip;
 
-			ToolStripItem tback = toolstrip.GetItemAt(toolstrip.PointToClient(Cursor.Position));
-			if (tback == null) {
+			ToolStripItem tsiClicked = toolstrip.GetItemAt(toolstrip.PointToClient(Cursor.Position));
+			if (tsiClicked == null) {
 				return;
 			}
-			if (tback.GetType() != typeof(ToolStripButton)) {
+			if (tsiClicked.GetType() != typeof(ToolStripButton)) {
 				return;
 			}
 
-			ToolStripButton toolStripButton = tback as ToolStripButton;
+			ToolStripButton toolStripButton = tsiClicked as ToolStripButton;
 			if (toolStripButton == null) {
 				return;
 			}
@@ -281,15 +281,15 @@ namespace eToolz
 			ToolStrip toolstrip = ((sender as ToolStripDropDownItem).Owner as ContextMenuStrip).SourceControl as ToolStrip;
 			System.Drawing.Point pClickedPos = new System.Drawing.Point(((sender as ToolStripDropDownItem).Owner as ContextMenuStrip).Left, ((sender as ToolStripDropDownItem).Owner as ContextMenuStrip).Top);
 
-			ToolStripItem tback = toolstrip.GetItemAt(toolstrip.PointToClient(pClickedPos));
-			if (tback == null) {
+			ToolStripItem tsiClicked = toolstrip.GetItemAt(toolstrip.PointToClient(pClickedPos));
+			if (tsiClicked == null) {
 				return;
 			}
-			if (tback.GetType() != typeof(ToolStripButton)) {
+			if (tsiClicked.GetType() != typeof(ToolStripButton)) {
 				return;
 			}
 
-			ToolStripButton toolStripButton = tback as ToolStripButton;
+			ToolStripButton toolStripButton = tsiClicked as ToolStripButton;
 			if (toolStripButton == null) {
 				return;
 			}
